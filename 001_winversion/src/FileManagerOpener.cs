@@ -122,7 +122,7 @@ public static class FileManagerOpener
         {
             var psi = new ProcessStartInfo { FileName = fileName, UseShellExecute = true };
             if (args != null)
-                foreach (var a in args) psi.ArgumentList.Add(a);
+                psi.Arguments = string.Join(" ", args.Select(a => "\"" + a.Replace("\"", "\\\"") + "\""));
             if (Process.Start(psi) == null)
             {
                 lastError = "Process.Start returned null";

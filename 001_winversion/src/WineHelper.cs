@@ -49,8 +49,7 @@ public class WineHelper
                 FileName = fileName,
                 UseShellExecute = true
             };
-            foreach (var str in args)
-                psi.ArgumentList.Add(str);
+            psi.Arguments = string.Join(" ", args.Select(a => "\"" + a.Replace("\"", "\\\"") + "\""));
             Process proc = Process.Start(psi);
             if (proc == null)
             {
@@ -214,7 +213,7 @@ public class WineHelper
                             FileName = browserPath,
                             UseShellExecute = true
                         };
-                        browserPsi.ArgumentList.Add(url);
+                        browserPsi.Arguments = "\"" + url.Replace("\"", "\\\"") + "\"";
                         Process proc = Process.Start(browserPsi);
                         if (proc == null)
                         {

@@ -1,5 +1,3 @@
-using ValdatiaCore;
-using ValdatiaDesigner;
 using SelvaRa;
 
 /// <summary>
@@ -332,7 +330,7 @@ public class BaseForm : Form
         {
             // The size is saved only if no handler cancelled the close.
             if (!e.Cancel)
-                PROCKI.saveFormSizeAndLog(this, Log.Event.Close);
+                PROCKI.saveFormSizeAndLog(this, Log.Event.CLOSE);
         }       
     }
 }

@@ -3,7 +3,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ValdatiaCore;
 
 /// <summary>
 /// FontSizes class is a Forms helper providing methods for writing font size configuration to the configuration file,

@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using SelvaRa;
-using ValdatiaCore.Core;
 using System.Linq;
 
 public class myLogText : UserControl
@@ -67,7 +66,7 @@ public class myLogText : UserControl
 
     public static void ScrollToBottom(TextBox tb)
     {
-        SendMessage(tb.Handle, WM_VSCROLL, SB_BOTTOM, IntPtr.Zero);
+        SendMessage(tb.Handle, WM_VSCROLL, (IntPtr)SB_BOTTOM, IntPtr.Zero);
     }
 
     public void Add(string text)

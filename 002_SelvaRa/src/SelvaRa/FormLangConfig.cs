@@ -104,7 +104,7 @@ namespace SelvaRa
             this.MinimumSize = new Size(Width, Height);
             miniWidth = Width;
             miniHeight = Height;
-            PROCKI.loadFormSizeAndLog(this, Log.Event.OPEN, "", this.f);
+            PROCKI.loadFormSizeAndLog(this, Log.Event.LOAD, "", this.f);
             VisualStyles.setDefaultDarkScheme(this, VisualStyles.DARK_MODE);
             loading = false;
         }

@@ -1,0 +1,16 @@
+#!/usr/bin/env bash
+# Builds the program and its tests, runs every test under Mono and Xvfb,
+# and ends with the line "N passed, N failed".
+set -uo pipefail
+cd "$(dirname "$0")/.."
+export MONO_IOMAP=all
+dotnet build tests/LanScanner.Tests/LanScanner.Tests.csproj -nologo -v q -clp:ErrorsOnly || { echo "build failed"; exit 1; }
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+rm -f tests/results.xml
+timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/LanScanner.Tests/bin/Debug/net48/LanScanner.Tests.dll -parallel none -noshadow -xml tests/results.xml
+rc=$?
+if [ ! -f tests/results.xml ]; then echo "0 passed, 1 failed"; exit 1; fi
+passed=$(grep -o '<assembly [^>]*' tests/results.xml | grep -o ' passed="[0-9]*"' | grep -o '[0-9]*')
+failed=$(grep -o '<assembly [^>]*' tests/results.xml | grep -o ' failed="[0-9]*"' | grep -o '[0-9]*')
+echo "${passed:-0} passed, ${failed:-0} failed"
+[ "$rc" -eq 0 ] && [ "${failed:-0}" -eq 0 ] && [ "${passed:-0}" -gt 0 ]
