@@ -5,9 +5,11 @@ set -uo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 dotnet build tests/LanScanner.Tests/LanScanner.Tests.csproj -nologo -v q -clp:ErrorsOnly || { echo "build failed"; exit 1; }
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-rm -f tests/results.xml
-timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/LanScanner.Tests/bin/Debug/net48/LanScanner.Tests.dll -parallel none -noshadow -xml tests/results.xml
+bin=tests/LanScanner.Tests/bin/Debug/net48
+# the runner lies beside the program, which takes the runner's folder for its own
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$bin/"
+rm -rf tests/results.xml "$bin/CONFIGS" "$bin/LOGS"
+timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$bin/xunit.console.exe" "$bin/LanScanner.Tests.dll" -parallel none -noshadow -xml tests/results.xml
 rc=$?
 if [ ! -f tests/results.xml ]; then echo "0 passed, 1 failed"; exit 1; fi
 passed=$(grep -o '<assembly [^>]*' tests/results.xml | grep -o ' passed="[0-9]*"' | grep -o '[0-9]*')

@@ -231,6 +231,12 @@ public class INIT
     {
         Process[] processes = Process.GetProcessesByName(ThisProcess.ProcessName);
 
+        // Under Mono the current process is named after its exe, but every other managed program
+        // after the runtime (mono-sgen): among those only the ones started with this exe are copies
+        if (Type.GetType("Mono.Runtime") != null)
+            processes = processes.Concat(Process.GetProcessesByName("mono-sgen").Concat(Process.GetProcessesByName("mono"))
+                .Where(p => p.Id != ThisProcess.Id && monoRunsExe(p.Id))).ToArray();
+
         bool running = false;
 
         // The result always includes the current process, so more than one entry means another
@@ -262,6 +268,16 @@ public class INIT
         } // directly check 
 
         return running;
+    }
+
+    private static bool monoRunsExe(int pid)
+    {
+        try
+        {
+            return File.ReadAllText("/proc/" + pid + "/cmdline").Split('\0')
+                .Any(a => Path.GetFileName(a).Equals(exeName, StringComparison.OrdinalIgnoreCase));
+        }
+        catch { return false; }
     }
 
     public static void LOAD_INIT_CONFIG()

@@ -44,13 +44,13 @@ public static class TestEnv
     /// Runs action on the UI loop as soon as a form of type T is open, then returns to the caller's
     /// ShowDialog. Use it before the call that shows the dialog.
     /// </summary>
-    public static void WhenShown<T>(System.Action<T> action) where T : Form
+    public static void WhenShown<T>(System.Action<T> action, System.Func<T, bool> which = null) where T : Form
     {
         var timer = new System.Windows.Forms.Timer { Interval = 50 };
         int ticks = 0;
         timer.Tick += (s, e) =>
         {
-            var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+            var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (which == null || which(x)));
             if (f == null && ++ticks < 200) return;
             timer.Stop();
             timer.Dispose();

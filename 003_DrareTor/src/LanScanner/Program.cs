@@ -33,14 +33,14 @@ namespace LanScanner
 
             INIT.INITIALIZE();
 
-            Controls.FontSizes.textFontSize = 9d;
-            Controls.FontSizes.gridFontSize = 9d;
-            Controls.FontSizes.buttonFontSize = 9d;
-            Controls.FontSizes.boxFontSize = 9d;
+            FontSizes.textFontSize = 9d;
+            FontSizes.gridFontSize = 9d;
+            FontSizes.buttonFontSize = 9d;
+            FontSizes.boxFontSize = 9d;
             //------------------------------------------
-            Controls.FontSizes.LOAD_DEFAULTS();
+            FontSizes.LOAD_DEFAULTS();
             //------------------------------------------
-            Controls.FontSizes.LOAD();
+            FontSizes.LOAD();
 
             //------------------------------------
             LANG.Lang.subFolder = "LANGUAGES\\LAN_SCANNER\\";
@@ -64,6 +64,7 @@ namespace LanScanner
             MessageBox.CustomBoxesEnable = true;
             //------------------------------------
             ApplicationConfiguration.Initialize();
+            Application.ThreadException += Application_ThreadException;
             Application.Run(new FormMain());
         }
 
@@ -190,7 +191,6 @@ namespace LanScanner
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.SetHighDpiMode(HighDpiMode.SystemAware);
         }
     }
 }

@@ -1,0 +1,247 @@
+namespace LanScanner
+{
+    partial class FormMain
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.onItemClickToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openMenuToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openDetailsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openOnvifOrDetailsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openOnvifOrHttpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openHttpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openHttpsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            this.ip = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mac = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.vendor = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.onvif = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.rdp = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.host = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.splitter1 = new System.Windows.Forms.Splitter();
+            this.logText = new myLogText();
+            this.menuStrip1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // menuStrip1
+            // 
+            this.menuStrip1.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.onItemClickToolStripMenuItem});
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new System.Drawing.Size(900, 28);
+            this.menuStrip1.TabIndex = 0;
+            // 
+            // onItemClickToolStripMenuItem
+            // 
+            this.onItemClickToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.openMenuToolStripMenuItem,
+            this.openDetailsToolStripMenuItem,
+            this.openOnvifOrDetailsToolStripMenuItem,
+            this.openOnvifOrHttpToolStripMenuItem,
+            this.openHttpToolStripMenuItem,
+            this.openHttpsToolStripMenuItem});
+            this.onItemClickToolStripMenuItem.Name = "onItemClickToolStripMenuItem";
+            this.onItemClickToolStripMenuItem.Size = new System.Drawing.Size(110, 24);
+            this.onItemClickToolStripMenuItem.Text = "On item click";
+            // 
+            // openMenuToolStripMenuItem
+            // 
+            this.openMenuToolStripMenuItem.Name = "openMenuToolStripMenuItem";
+            this.openMenuToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
+            this.openMenuToolStripMenuItem.Text = "Show menu";
+            this.openMenuToolStripMenuItem.Click += new System.EventHandler(this.defaultActionToolStripMenuItem_Click);
+            // 
+            // openDetailsToolStripMenuItem
+            // 
+            this.openDetailsToolStripMenuItem.Name = "openDetailsToolStripMenuItem";
+            this.openDetailsToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
+            this.openDetailsToolStripMenuItem.Text = "Open details";
+            this.openDetailsToolStripMenuItem.Click += new System.EventHandler(this.defaultActionToolStripMenuItem_Click);
+            // 
+            // openOnvifOrDetailsToolStripMenuItem
+            // 
+            this.openOnvifOrDetailsToolStripMenuItem.Name = "openOnvifOrDetailsToolStripMenuItem";
+            this.openOnvifOrDetailsToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
+            this.openOnvifOrDetailsToolStripMenuItem.Text = "Open ONVIF or details";
+            this.openOnvifOrDetailsToolStripMenuItem.Click += new System.EventHandler(this.defaultActionToolStripMenuItem_Click);
+            // 
+            // openOnvifOrHttpToolStripMenuItem
+            // 
+            this.openOnvifOrHttpToolStripMenuItem.Name = "openOnvifOrHttpToolStripMenuItem";
+            this.openOnvifOrHttpToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
+            this.openOnvifOrHttpToolStripMenuItem.Text = "Open ONVIF or HTTP";
+            this.openOnvifOrHttpToolStripMenuItem.Click += new System.EventHandler(this.defaultActionToolStripMenuItem_Click);
+            // 
+            // openHttpToolStripMenuItem
+            // 
+            this.openHttpToolStripMenuItem.Name = "openHttpToolStripMenuItem";
+            this.openHttpToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
+            this.openHttpToolStripMenuItem.Text = "Open HTTP";
+            this.openHttpToolStripMenuItem.Click += new System.EventHandler(this.defaultActionToolStripMenuItem_Click);
+            // 
+            // openHttpsToolStripMenuItem
+            // 
+            this.openHttpsToolStripMenuItem.Name = "openHttpsToolStripMenuItem";
+            this.openHttpsToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
+            this.openHttpsToolStripMenuItem.Text = "Open HTTPS";
+            this.openHttpsToolStripMenuItem.Click += new System.EventHandler(this.defaultActionToolStripMenuItem_Click);
+            // 
+            // dataGridView1
+            // 
+            this.dataGridView1.AllowUserToAddRows = false;
+            this.dataGridView1.AllowUserToDeleteRows = false;
+            this.dataGridView1.AllowUserToOrderColumns = true;
+            this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.ip,
+            this.mac,
+            this.vendor,
+            this.onvif,
+            this.rdp,
+            this.host});
+            dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
+            this.dataGridView1.DefaultCellStyle = dataGridViewCellStyle1;
+            this.dataGridView1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dataGridView1.Location = new System.Drawing.Point(0, 28);
+            this.dataGridView1.MultiSelect = false;
+            this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.ReadOnly = true;
+            this.dataGridView1.RowHeadersVisible = false;
+            this.dataGridView1.RowHeadersWidth = 51;
+            this.dataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridView1.Size = new System.Drawing.Size(900, 379);
+            this.dataGridView1.TabIndex = 1;
+            // 
+            // ip
+            // 
+            this.ip.HeaderText = "IP";
+            this.ip.MinimumWidth = 6;
+            this.ip.Name = "ip";
+            this.ip.ReadOnly = true;
+            this.ip.Width = 130;
+            // 
+            // mac
+            // 
+            this.mac.HeaderText = "MAC";
+            this.mac.MinimumWidth = 6;
+            this.mac.Name = "mac";
+            this.mac.ReadOnly = true;
+            this.mac.Width = 150;
+            // 
+            // vendor
+            // 
+            this.vendor.HeaderText = "Vendor";
+            this.vendor.MinimumWidth = 6;
+            this.vendor.Name = "vendor";
+            this.vendor.ReadOnly = true;
+            this.vendor.Width = 140;
+            // 
+            // onvif
+            // 
+            this.onvif.HeaderText = "ONVIF";
+            this.onvif.MinimumWidth = 6;
+            this.onvif.Name = "onvif";
+            this.onvif.ReadOnly = true;
+            this.onvif.Width = 200;
+            // 
+            // rdp
+            // 
+            this.rdp.HeaderText = "RDP";
+            this.rdp.MinimumWidth = 6;
+            this.rdp.Name = "rdp";
+            this.rdp.ReadOnly = true;
+            this.rdp.Width = 60;
+            // 
+            // host
+            // 
+            this.host.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
+            this.host.HeaderText = "Host";
+            this.host.MinimumWidth = 6;
+            this.host.Name = "host";
+            this.host.ReadOnly = true;
+            this.host.Width = 200;
+            // 
+            // splitter1
+            // 
+            this.splitter1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.splitter1.Location = new System.Drawing.Point(0, 407);
+            this.splitter1.Name = "splitter1";
+            this.splitter1.Size = new System.Drawing.Size(900, 5);
+            this.splitter1.TabIndex = 2;
+            this.splitter1.TabStop = false;
+            // 
+            // logText
+            // 
+            this.logText.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(32)))), ((int)(((byte)(0)))));
+            this.logText.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.logText.ForeColor = System.Drawing.Color.Lime;
+            this.logText.Location = new System.Drawing.Point(0, 412);
+            this.logText.Name = "logText";
+            this.logText.Size = new System.Drawing.Size(900, 150);
+            this.logText.TabIndex = 3;
+            this.logText.Tag = "Ignore";
+            // 
+            // FormMain
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(32)))), ((int)(((byte)(32)))), ((int)(((byte)(32)))));
+            this.ClientSize = new System.Drawing.Size(900, 562);
+            this.Controls.Add(this.dataGridView1);
+            this.Controls.Add(this.splitter1);
+            this.Controls.Add(this.logText);
+            this.Controls.Add(this.menuStrip1);
+            this.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
+            this.MainMenuStrip = this.menuStrip1;
+            this.Name = "FormMain";
+            this.Text = "LAN Scanner";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormMain_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormMain_FormClosed);
+            this.Load += new System.EventHandler(this.FormMain_Load);
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem onItemClickToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openMenuToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openDetailsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openOnvifOrDetailsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openOnvifOrHttpToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openHttpToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openHttpsToolStripMenuItem;
+        public System.Windows.Forms.DataGridView dataGridView1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ip;
+        private System.Windows.Forms.DataGridViewTextBoxColumn mac;
+        private System.Windows.Forms.DataGridViewTextBoxColumn vendor;
+        private System.Windows.Forms.DataGridViewTextBoxColumn onvif;
+        private System.Windows.Forms.DataGridViewTextBoxColumn rdp;
+        private System.Windows.Forms.DataGridViewTextBoxColumn host;
+        private System.Windows.Forms.Splitter splitter1;
+        private myLogText logText;
+    }
+}
