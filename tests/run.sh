@@ -9,7 +9,15 @@ bin=tests/LanScanner.Tests/bin/Debug/net48
 # the runner lies beside the program, which takes the runner's folder for its own
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$bin/"
 rm -rf tests/results.xml "$bin/CONFIGS" "$bin/LOGS"
-timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$bin/xunit.console.exe" "$bin/LanScanner.Tests.dll" -parallel none -noshadow -xml tests/results.xml
+# The tests scan and probe loopback addresses only, in a network namespace of this run's own:
+# nothing they send can leave the machine.
+ns="lanscanner-tests-$$"
+ip netns add "$ns" || { echo "a network namespace is needed (run as root)"; echo "0 passed, 1 failed"; exit 1; }
+trap 'ip netns del "$ns" 2>/dev/null' EXIT
+ip netns exec "$ns" ip link set lo up
+export PATH="$PWD/stubs/bin:$PATH"
+export LANSCANNER_RECORD="$PWD/$bin/record.txt"
+timeout 1500 ip netns exec "$ns" xvfb-run -a -s "-screen 0 1280x1024x24" mono "$bin/xunit.console.exe" "$bin/LanScanner.Tests.dll" -parallel none -noshadow -xml tests/results.xml
 rc=$?
 if [ ! -f tests/results.xml ]; then echo "0 passed, 1 failed"; exit 1; fi
 passed=$(grep -o '<assembly [^>]*' tests/results.xml | grep -o ' passed="[0-9]*"' | grep -o '[0-9]*')

@@ -309,7 +309,9 @@ public class INIT
         if (WineHelper.runInWine)
             WineHelper.LOAD(); // nazwa ze strony wine
 
-        WineHelper.wineBrowser = WineHelper.runInWine;
+        // Mono on Linux opens pages as Wine does, with the configured Linux browser: its own
+        // shell-execute opens no URL
+        WineHelper.wineBrowser = WineHelper.runInWine || (Type.GetType("Mono.Runtime") != null && Path.DirectorySeparatorChar == '/');
 
 
         // preventMultiRuns 

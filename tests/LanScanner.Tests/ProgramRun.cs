@@ -19,6 +19,36 @@ public static class ProgramRun
         foreach (var d in new[] { "CONFIGS", "LOGS" })
             if (Directory.Exists(Path.Combine(Folder, d)))
                 Directory.Delete(Path.Combine(Folder, d), true);
+        // the shipped config, with the scan range on loopback
+        File.Copy(Path.Combine(RepoRoot, "stubs", "Config_LanScanner.ini"), Path.Combine(Folder, "Config_LanScanner.ini"), true);
+        if (File.Exists(Record))
+            File.Delete(Record);
+    }
+
+    public static string RepoRoot { get { return Path.GetFullPath(Path.Combine(Folder, "..", "..", "..", "..", "..")); } }
+
+    /// <summary>
+    /// What the recorders of stubs/bin (the system opener, mstsc) were given.
+    /// </summary>
+    public static string Record { get { return Environment.GetEnvironmentVariable("LANSCANNER_RECORD") ?? "/tmp/lanscanner-record.txt"; } }
+
+    public static string Recorded()
+    {
+        return File.Exists(Record) ? File.ReadAllText(Record) : "";
+    }
+
+    /// <summary>
+    /// Starts a device stand-in of stubs/ (camera.py, rdp_host.py) and waits until its TCP port answers.
+    /// </summary>
+    public static Process StandIn(string script, string ip, int port, params string[] args)
+    {
+        var p = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(RepoRoot, "stubs", script) + "\" " + ip + " " + string.Join(" ", args)) { UseShellExecute = false });
+        WaitFor(() =>
+        {
+            using (var c = new System.Net.Sockets.TcpClient())
+                try { c.Connect(ip, port); return true; } catch { return false; }
+        }, 5000);
+        return p;
     }
 
     /// <summary>

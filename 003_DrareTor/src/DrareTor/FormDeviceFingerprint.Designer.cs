@@ -28,15 +28,15 @@ namespace DrareTor
         /// </summary>
         private void InitializeComponent()
         {
-            this.xButtonCancel = new ValdatiaLibInit.XButton();
-            this.xButtonOK = new ValdatiaLibInit.XButton();
+            this.xButtonCancel = new XButton();
+            this.xButtonOK = new XButton();
             this.labelHost = new System.Windows.Forms.Label();
-            this.xTextHost = new ValdatiaLibInit.XText();
+            this.xTextHost = new XText();
             this.labelVendor = new System.Windows.Forms.Label();
-            this.xTextVendor = new ValdatiaLibInit.XText();
+            this.xTextVendor = new XText();
             this.labelMacValue = new System.Windows.Forms.Label();
             this.labelMacText = new System.Windows.Forms.Label();
-            this.xButtonClear = new ValdatiaLibInit.XButton();
+            this.xButtonClear = new XButton();
             this.SuspendLayout();
             // 
             // xButtonCancel
@@ -174,14 +174,14 @@ namespace DrareTor
 
         #endregion
 
-        private ValdatiaLibInit.XButton xButtonCancel;
-        private ValdatiaLibInit.XButton xButtonOK;
+        private XButton xButtonCancel;
+        private XButton xButtonOK;
         private System.Windows.Forms.Label labelHost;
-        private ValdatiaLibInit.XText xTextHost;
+        private XText xTextHost;
         private System.Windows.Forms.Label labelVendor;
-        private ValdatiaLibInit.XText xTextVendor;
+        private XText xTextVendor;
         private System.Windows.Forms.Label labelMacValue;
         private System.Windows.Forms.Label labelMacText;
-        private ValdatiaLibInit.XButton xButtonClear;
+        private XButton xButtonClear;
     }
 }

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using ValdatiaLibCommon;
-using ValdatiaLibInit;
 using static FastLanScanner;
 
 namespace DrareTor

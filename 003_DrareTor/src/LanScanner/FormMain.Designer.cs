@@ -18,8 +18,17 @@ namespace LanScanner
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.scanToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.licenseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.contextMenuStripRow = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.detailsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openHttpRowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openHttpsRowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.connectRdpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.editFingerprintToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.onItemClickToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openMenuToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openDetailsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -37,6 +46,7 @@ namespace LanScanner
             this.splitter1 = new System.Windows.Forms.Splitter();
             this.logText = new myLogText();
             this.menuStrip1.SuspendLayout();
+            this.contextMenuStripRow.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.SuspendLayout();
             // 
@@ -44,11 +54,91 @@ namespace LanScanner
             // 
             this.menuStrip1.ImageScalingSize = new System.Drawing.Size(20, 20);
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.onItemClickToolStripMenuItem});
+            this.scanToolStripMenuItem,
+            this.onItemClickToolStripMenuItem,
+            this.helpToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(900, 28);
             this.menuStrip1.TabIndex = 0;
+            // 
+            // scanToolStripMenuItem
+            // 
+            this.scanToolStripMenuItem.Name = "scanToolStripMenuItem";
+            this.scanToolStripMenuItem.Size = new System.Drawing.Size(70, 24);
+            this.scanToolStripMenuItem.Text = "Scan";
+            this.scanToolStripMenuItem.Click += new System.EventHandler(this.scanToolStripMenuItem_Click);
+            // 
+            // helpToolStripMenuItem
+            // 
+            this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.aboutToolStripMenuItem,
+            this.licenseToolStripMenuItem});
+            this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+            this.helpToolStripMenuItem.Size = new System.Drawing.Size(55, 24);
+            this.helpToolStripMenuItem.Text = "Help";
+            // 
+            // aboutToolStripMenuItem
+            // 
+            this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
+            this.aboutToolStripMenuItem.Size = new System.Drawing.Size(200, 26);
+            this.aboutToolStripMenuItem.Text = "About";
+            this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
+            // 
+            // licenseToolStripMenuItem
+            // 
+            this.licenseToolStripMenuItem.Name = "licenseToolStripMenuItem";
+            this.licenseToolStripMenuItem.Size = new System.Drawing.Size(200, 26);
+            this.licenseToolStripMenuItem.Text = "License";
+            this.licenseToolStripMenuItem.Click += new System.EventHandler(this.licenseToolStripMenuItem_Click);
+            // 
+            // contextMenuStripRow
+            // 
+            this.contextMenuStripRow.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.contextMenuStripRow.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.detailsToolStripMenuItem,
+            this.openHttpRowToolStripMenuItem,
+            this.openHttpsRowToolStripMenuItem,
+            this.connectRdpToolStripMenuItem,
+            this.editFingerprintToolStripMenuItem});
+            this.contextMenuStripRow.Name = "contextMenuStripRow";
+            this.contextMenuStripRow.Size = new System.Drawing.Size(260, 140);
+            this.contextMenuStripRow.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStripRow_Opening);
+            // 
+            // detailsToolStripMenuItem
+            // 
+            this.detailsToolStripMenuItem.Name = "detailsToolStripMenuItem";
+            this.detailsToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
+            this.detailsToolStripMenuItem.Text = "Details";
+            this.detailsToolStripMenuItem.Click += new System.EventHandler(this.detailsToolStripMenuItem_Click);
+            // 
+            // openHttpRowToolStripMenuItem
+            // 
+            this.openHttpRowToolStripMenuItem.Name = "openHttpRowToolStripMenuItem";
+            this.openHttpRowToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
+            this.openHttpRowToolStripMenuItem.Text = "Open HTTP";
+            this.openHttpRowToolStripMenuItem.Click += new System.EventHandler(this.openHttpRowToolStripMenuItem_Click);
+            // 
+            // openHttpsRowToolStripMenuItem
+            // 
+            this.openHttpsRowToolStripMenuItem.Name = "openHttpsRowToolStripMenuItem";
+            this.openHttpsRowToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
+            this.openHttpsRowToolStripMenuItem.Text = "Open HTTPS";
+            this.openHttpsRowToolStripMenuItem.Click += new System.EventHandler(this.openHttpsRowToolStripMenuItem_Click);
+            // 
+            // connectRdpToolStripMenuItem
+            // 
+            this.connectRdpToolStripMenuItem.Name = "connectRdpToolStripMenuItem";
+            this.connectRdpToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
+            this.connectRdpToolStripMenuItem.Text = "Connect via RDP";
+            this.connectRdpToolStripMenuItem.Click += new System.EventHandler(this.connectRdpToolStripMenuItem_Click);
+            // 
+            // editFingerprintToolStripMenuItem
+            // 
+            this.editFingerprintToolStripMenuItem.Name = "editFingerprintToolStripMenuItem";
+            this.editFingerprintToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
+            this.editFingerprintToolStripMenuItem.Text = "Edit fingerprint";
+            this.editFingerprintToolStripMenuItem.Click += new System.EventHandler(this.editFingerprintToolStripMenuItem_Click);
             // 
             // onItemClickToolStripMenuItem
             // 
@@ -118,8 +208,7 @@ namespace LanScanner
             this.onvif,
             this.rdp,
             this.host});
-            dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
-            this.dataGridView1.DefaultCellStyle = dataGridViewCellStyle1;
+            this.dataGridView1.ContextMenuStrip = this.contextMenuStripRow;
             this.dataGridView1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridView1.Location = new System.Drawing.Point(0, 28);
             this.dataGridView1.MultiSelect = false;
@@ -130,6 +219,8 @@ namespace LanScanner
             this.dataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView1.Size = new System.Drawing.Size(900, 379);
             this.dataGridView1.TabIndex = 1;
+            this.dataGridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
+            this.dataGridView1.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridView1_CellMouseDown);
             // 
             // ip
             // 
@@ -217,6 +308,8 @@ namespace LanScanner
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormMain_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormMain_FormClosed);
             this.Load += new System.EventHandler(this.FormMain_Load);
+            this.Shown += new System.EventHandler(this.FormMain_Shown);
+            this.contextMenuStripRow.ResumeLayout(false);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
@@ -227,6 +320,16 @@ namespace LanScanner
         #endregion
 
         private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem scanToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem licenseToolStripMenuItem;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStripRow;
+        private System.Windows.Forms.ToolStripMenuItem detailsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openHttpRowToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openHttpsRowToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem connectRdpToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem editFingerprintToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem onItemClickToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem openMenuToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem openDetailsToolStripMenuItem;

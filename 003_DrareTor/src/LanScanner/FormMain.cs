@@ -1,7 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
 using System.Windows.Forms;
+using DrareTor;
+using LanScanner.Classes;
 using SelvaRa;
+using static FastLanScanner;
+using Properties = DrareTor.Properties;
 
 namespace LanScanner
 {
@@ -23,6 +32,13 @@ namespace LanScanner
         public bool scanOnStart = false;
         public bool scanTwice = false;
         public DEFAULT_ACTION defaultAction = DEFAULT_ACTION.OPEN_MENU;
+        public FastLanScanner scanner = new FastLanScanner();
+        public OnvifListener onvifListener = new OnvifListener();
+        /// <summary>
+        /// "a.b.c.d/nn" or "a.b.c.d-a.b.c.e"; empty is the subnets of this machine's interfaces.
+        /// </summary>
+        public string scanRange = "";
+        public bool scanning = false;
 
         private string sect = "FormMain";
         private readonly Dictionary<ToolStripMenuItem, DEFAULT_ACTION> actionItems;
@@ -47,9 +63,11 @@ namespace LanScanner
             foreach (DataGridViewColumn c in dataGridView1.Columns)
                 designWidths[c.Name] = c.Width;
 
+            scanToolStripMenuItem.Image = Properties.Resources.search;
             LOAD();
             setMenuItemsChecked();
             logText.Clear();
+            MacVendors.LoadOui(PROCKI.exePathB + "oui.txt");
         }
 
         /// <summary>
@@ -69,6 +87,14 @@ namespace LanScanner
             scanTwice = Config.ReadBoolValue(sect, "scanTwice", scanTwice);
             if (Enum.TryParse(Config.ReadValue(sect, "defaultAction"), out DEFAULT_ACTION action))
                 defaultAction = action;
+            scanRange = Config.ReadValue(sect, "scanRange", scanRange);
+            scanner._doTcp = Config.ReadBoolValue(sect, "_doTcp", scanner._doTcp);
+            scanner._doMac = Config.ReadBoolValue(sect, "_doMac", scanner._doMac);
+            scanner._doHttp = Config.ReadBoolValue(sect, "_doHttp", scanner._doHttp);
+            scanner._doOnvif = Config.ReadBoolValue(sect, "_doOnvif", scanner._doOnvif);
+            scanner._doRDP = Config.ReadBoolValue(sect, "_doRDP", scanner._doRDP);
+            scanner._doHostname = Config.ReadBoolValue(sect, "_doHostname", scanner._doHostname);
+            scanner._doVendor = Config.ReadBoolValue(sect, "_doVendor", scanner._doVendor);
         }
 
         public void SAVE()
@@ -76,6 +102,14 @@ namespace LanScanner
             Config.WriteValue(sect, "scanOnStart", scanOnStart);
             Config.WriteValue(sect, "scanTwice", scanTwice);
             Config.WriteValue(sect, "defaultAction", defaultAction);
+            Config.WriteValue(sect, "scanRange", scanRange);
+            Config.WriteValue(sect, "_doTcp", scanner._doTcp);
+            Config.WriteValue(sect, "_doMac", scanner._doMac);
+            Config.WriteValue(sect, "_doHttp", scanner._doHttp);
+            Config.WriteValue(sect, "_doOnvif", scanner._doOnvif);
+            Config.WriteValue(sect, "_doRDP", scanner._doRDP);
+            Config.WriteValue(sect, "_doHostname", scanner._doHostname);
+            Config.WriteValue(sect, "_doVendor", scanner._doVendor);
             PROCKI.saveGridWidths(this, dataGridView1);
             PROCKI.saveGridColumnsVisibility(this, dataGridView1);
             Config.WriteConfig();
@@ -120,7 +154,287 @@ namespace LanScanner
 
         private void FormMain_FormClosed(object sender, FormClosedEventArgs e)
         {
+            onvifListener.Dispose();
             INIT.UNLOAD();
         }
+
+        private void FormMain_Shown(object sender, EventArgs e)
+        {
+            if (scanOnStart)
+                scanToolStripMenuItem.PerformClick();
+        }
+
+        #region scan
+
+        private async void scanToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (scanning)
+                return;
+            var ranges = string.IsNullOrWhiteSpace(scanRange) ? FastLanScanner.DefaultRanges() : new List<string> { scanRange };
+            var addresses = new List<IPAddress>();
+            foreach (var range in ranges)
+            {
+                var part = FastLanScanner.ParseRange(range, out string error);
+                if (part == null)
+                {
+                    AddLog(error);
+                    return;
+                }
+                addresses.AddRange(part);
+            }
+            scanning = true;
+            scanToolStripMenuItem.Enabled = false;
+            try
+            {
+                AddLog(LANG.Lang.formatText(this, "ScanStart", "Scanning {0} ({1} addresses)...", string.Join(", ", ranges), addresses.Count.ToString()));
+                var devices = await scanOnce(addresses);
+                if (scanTwice)
+                    devices = merge(devices, await scanOnce(addresses));
+                fillGrid(devices);
+                AddLog(LANG.Lang.formatText(this, "ScanEnd", "Scan finished: {0} devices found.", devices.Count.ToString()));
+            }
+            catch (Exception ex)
+            {
+                Log.AddException(ex);
+                AddLog(ex.Message);
+            }
+            finally
+            {
+                scanning = false;
+                scanToolStripMenuItem.Enabled = true;
+            }
+        }
+
+        private Task<List<DeviceInfo>> scanOnce(List<IPAddress> addresses)
+        {
+            int step = Math.Max(1, addresses.Count / 4), lastShown = 0;
+            var progress = new Progress<int>(done =>
+            {
+                if (done - lastShown >= step || done == addresses.Count)
+                {
+                    lastShown = done;
+                    AddLog(LANG.Lang.formatText(this, "ScanProgress", "Scanned {0} of {1}", done.ToString(), addresses.Count.ToString()));
+                }
+            });
+            return scanner.ScanAsync(addresses, onvifListener, progress);
+        }
+
+        /// <summary>
+        /// A device found by either scan is kept; what the second found is added to the first.
+        /// </summary>
+        private static List<DeviceInfo> merge(List<DeviceInfo> first, List<DeviceInfo> second)
+        {
+            foreach (var d in second)
+            {
+                var old = first.FirstOrDefault(x => x.Ip == d.Ip);
+                if (old == null)
+                {
+                    first.Add(d);
+                    continue;
+                }
+                old.Probe |= d.Probe;
+                old.AuthRequired |= d.AuthRequired;
+                if (d.IsOnvif) { old.IsOnvif = true; old.OnvifUrl = d.OnvifUrl; }
+                if (old.Mac == "") old.Mac = d.Mac;
+                if (old.Vendor == "") old.Vendor = d.Vendor;
+                if (old.Hostname == "") old.Hostname = d.Hostname;
+                old.LastSeen = d.LastSeen;
+            }
+            return first.OrderBy(d => new Version(d.Ip)).ToList();
+        }
+
+        private void fillGrid(List<DeviceInfo> devices)
+        {
+            dataGridView1.Rows.Clear();
+            foreach (var d in devices)
+            {
+                int i = dataGridView1.Rows.Add();
+                dataGridView1.Rows[i].Tag = d;
+                showRow(dataGridView1.Rows[i]);
+            }
+        }
+
+        private void showRow(DataGridViewRow row)
+        {
+            var d = (DeviceInfo)row.Tag;
+            row.Cells["ip"].Value = d.Ip;
+            row.Cells["mac"].Value = d.Mac;
+            row.Cells["vendor"].Value = d.Vendor;
+            row.Cells["onvif"].Value = d.IsOnvif ? d.OnvifUrl : "";
+            row.Cells["rdp"].Value = d.Probe.HasFlag(ProbeResult.Rdp3389) ? "RDP" : "";
+            row.Cells["host"].Value = d.Hostname;
+        }
+
+        #endregion
+
+        #region device actions
+
+        private DeviceInfo selectedDevice
+        {
+            get { return dataGridView1.CurrentRow?.Tag as DeviceInfo; }
+        }
+
+        private static bool hasHttp(DeviceInfo d)
+        {
+            return (d.Probe & (ProbeResult.Http80 | ProbeResult.Http8080 | ProbeResult.Http8000)) != 0;
+        }
+
+        private static string httpUrl(DeviceInfo d)
+        {
+            if (d.Probe.HasFlag(ProbeResult.Http80)) return "http://" + d.Ip;
+            if (d.Probe.HasFlag(ProbeResult.Http8080)) return "http://" + d.Ip + ":8080";
+            return "http://" + d.Ip + ":8000";
+        }
+
+        private void dataGridView1_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            // a right click selects the row whose menu opens
+            if (e.Button == MouseButtons.Right && e.RowIndex >= 0)
+                dataGridView1.CurrentCell = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex >= 0 ? e.ColumnIndex : 0];
+        }
+
+        private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+                runDefaultAction();
+        }
+
+        /// <summary>
+        /// Runs the chosen action for the selected device; when the device does not allow it, the
+        /// row's menu is shown instead.
+        /// </summary>
+        public void runDefaultAction()
+        {
+            var d = selectedDevice;
+            if (d == null)
+                return;
+            switch (defaultAction)
+            {
+                case DEFAULT_ACTION.OPEN_DETAILS:
+                case DEFAULT_ACTION.OPEN_ONVIF_OR_DETAILS:
+                    openDetails(d);
+                    return;
+                case DEFAULT_ACTION.OPEN_ONVIF_OR_HTTP:
+                case DEFAULT_ACTION.OPEN_HTTP:
+                    if (hasHttp(d)) { openWeb(d, httpUrl(d)); return; }
+                    if (d.Probe.HasFlag(ProbeResult.Https443)) { openWeb(d, "https://" + d.Ip); return; }
+                    break;
+                case DEFAULT_ACTION.OPEN_HTTPS:
+                    if (d.Probe.HasFlag(ProbeResult.Https443)) { openWeb(d, "https://" + d.Ip); return; }
+                    break;
+            }
+            showRowMenu();
+        }
+
+        private void showRowMenu()
+        {
+            var rect = dataGridView1.GetRowDisplayRectangle(dataGridView1.CurrentRow.Index, false);
+            contextMenuStripRow.Show(dataGridView1, new System.Drawing.Point(rect.Left + 20, rect.Bottom));
+        }
+
+        private void contextMenuStripRow_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            var d = selectedDevice;
+            if (d == null)
+            {
+                e.Cancel = true;
+                return;
+            }
+            openHttpRowToolStripMenuItem.Enabled = hasHttp(d);
+            openHttpsRowToolStripMenuItem.Enabled = d.Probe.HasFlag(ProbeResult.Https443);
+            connectRdpToolStripMenuItem.Enabled = d.Probe.HasFlag(ProbeResult.Rdp3389);
+        }
+
+        private void openPage(string fileName, string html)
+        {
+            try
+            {
+                string file = Path.Combine(INIT.TempFolder, fileName);
+                File.WriteAllText(file, html);
+                if (!WineHelper.showInWebBrowser(file))
+                    AddLog(WineHelper.lastError);
+            }
+            catch (Exception ex)
+            {
+                Log.AddException(ex);
+                AddLog(ex.Message);
+            }
+        }
+
+        private void openDetails(DeviceInfo d)
+        {
+            openPage("details_" + d.Ip + ".html", LocalWebPagesStrings.GenerateDetails(d));
+        }
+
+        private void openWeb(DeviceInfo d, string url)
+        {
+            AddLog(url);
+            if (!WineHelper.showInWebBrowser(url))
+                AddLog(WineHelper.lastError);
+        }
+
+        private void detailsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (selectedDevice != null)
+                openDetails(selectedDevice);
+        }
+
+        private void openHttpRowToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (selectedDevice != null)
+                openWeb(selectedDevice, httpUrl(selectedDevice));
+        }
+
+        private void openHttpsRowToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (selectedDevice != null)
+                openWeb(selectedDevice, "https://" + selectedDevice.Ip);
+        }
+
+        private void connectRdpToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var d = selectedDevice;
+            if (d == null)
+                return;
+            try
+            {
+                if (WineHelper.runInWine)
+                    Process.Start("xfreerdp", "/v:" + d.Ip);
+                else
+                    Process.Start("mstsc", "/v:" + d.Ip);
+            }
+            catch (Exception ex)
+            {
+                Log.AddException(ex);
+                AddLog(ex.Message);
+            }
+        }
+
+        private void editFingerprintToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var d = selectedDevice;
+            if (d == null)
+                return;
+            using (var f = new FormDeviceFingerprint(d))
+            {
+                if (f.ShowDialog(this) == DialogResult.OK)
+                {
+                    deviceFingerprintCache[fingerprintKey(d)] = new DeviceInfo { Ip = d.Ip, Mac = d.Mac, Vendor = d.Vendor, Hostname = d.Hostname };
+                    showRow(dataGridView1.CurrentRow);
+                }
+            }
+        }
+
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            openPage("about.html", LocalWebPagesStrings.generateAbout());
+        }
+
+        private void licenseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            openPage("license.html", LocalWebPagesStrings.eula());
+        }
+
+        #endregion
     }
 }

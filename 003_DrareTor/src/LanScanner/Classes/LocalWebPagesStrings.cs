@@ -1,4 +1,4 @@
-using FastLanScanner;
+using static FastLanScanner;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -61,7 +61,7 @@ namespace LanScanner.Classes
             }
             catch (Exception ex)
             {
-                LanScanner.Classes.Log.Add("Error while loading OUI : " + ex.Message);
+                Log.Add("Error while loading OUI : " + ex.Message);
             }
         }
     }
