@@ -25,14 +25,17 @@ if [ "$(id -u)" = 0 ] && ip netns add "lanscanner-$$" 2>/dev/null; then
   ip netns exec "$ns" ip link set lo up
 fi
 in_ns() { if [ -n "$ns" ]; then ip netns exec "$ns" "$@"; else "$@"; fi; }
+# for a stand-in in the background: its pid is the stand-in's own
+exec_in_ns() { if [ -n "$ns" ]; then exec ip netns exec "$ns" "$@"; else exec "$@"; fi; }
 pids=()
 cleanup() {
   for p in "${pids[@]}"; do kill "$p" 2>/dev/null || true; done
   [ -n "$ns" ] && ip netns del "$ns" 2>/dev/null || true
 }
 trap cleanup EXIT
-in_ns python3 stubs/camera.py 127.0.0.5 admin admin123 & pids+=($!)
-in_ns python3 stubs/rdp_host.py 127.0.0.7 & pids+=($!)
+trap 'exit 1' INT TERM
+exec_in_ns python3 stubs/camera.py 127.0.0.5 admin admin123 & pids+=($!)
+exec_in_ns python3 stubs/rdp_host.py 127.0.0.7 & pids+=($!)
 
 if [ -n "${DISPLAY:-}" ]; then
   in_ns mono "$bin/LanScanner.exe" "$@"

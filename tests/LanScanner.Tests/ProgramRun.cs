@@ -60,6 +60,7 @@ public static class ProgramRun
     {
         Config.ini?.Dispose();
         Config.ini = null;
+        WineHelper.browser = ""; // read again from the config, as in a new process
         Exception error = null;
         TestEnv.WhenShown<FormMain>(f =>
         {

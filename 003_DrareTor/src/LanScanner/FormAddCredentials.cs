@@ -42,7 +42,7 @@ namespace LanScanner
         )
         {
             InitializeComponent();
-            AfterInit(this.components, true, DarkStyle.Dark);
+            AfterInit(this.components, true, DarkStyle.darkStyle);
             this.cred = cred;
             this.fpe = fpe;
             this.editor = editor;

@@ -6,7 +6,6 @@ using System.IO;
 using System.Net.Http;
 using System.Security.Policy;
 using System.Windows.Forms;
-using static LanScanner.TTcp_request;
 using Properties = DrareTor.Properties;
 
 namespace LanScanner
@@ -560,13 +559,12 @@ namespace LanScanner
         private void xButtonChangePass_Click(object sender, EventArgs e)
         {
             labelError.Visible = false;
-            // labelError is shown whether or not the change failed. On success it keeps its
-            // previous text.
+            // labelError is shown only when the change failed.
             if (!my.cred.ChangeVaultPassword())
             {
                 labelError.Text = LANG.Lang.getText(this, "PasswordNotChanged", "Password has not been changed");
+                labelError.Visible = true;
             }
-            labelError.Visible = true;
             SejfStatus();
         }
 

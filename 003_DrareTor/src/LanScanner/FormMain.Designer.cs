@@ -21,6 +21,9 @@ namespace LanScanner
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.scanToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.settingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.vaultToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveCredentialsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.licenseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.contextMenuStripRow = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -56,6 +59,8 @@ namespace LanScanner
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.scanToolStripMenuItem,
             this.onItemClickToolStripMenuItem,
+            this.settingsToolStripMenuItem,
+            this.vaultToolStripMenuItem,
             this.helpToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
@@ -68,6 +73,20 @@ namespace LanScanner
             this.scanToolStripMenuItem.Size = new System.Drawing.Size(70, 24);
             this.scanToolStripMenuItem.Text = "Scan";
             this.scanToolStripMenuItem.Click += new System.EventHandler(this.scanToolStripMenuItem_Click);
+            // 
+            // settingsToolStripMenuItem
+            // 
+            this.settingsToolStripMenuItem.Name = "settingsToolStripMenuItem";
+            this.settingsToolStripMenuItem.Size = new System.Drawing.Size(90, 24);
+            this.settingsToolStripMenuItem.Text = "Settings";
+            this.settingsToolStripMenuItem.Click += new System.EventHandler(this.settingsToolStripMenuItem_Click);
+            // 
+            // vaultToolStripMenuItem
+            // 
+            this.vaultToolStripMenuItem.Name = "vaultToolStripMenuItem";
+            this.vaultToolStripMenuItem.Size = new System.Drawing.Size(80, 24);
+            this.vaultToolStripMenuItem.Text = "Vault";
+            this.vaultToolStripMenuItem.Click += new System.EventHandler(this.settingsToolStripMenuItem_Click);
             // 
             // helpToolStripMenuItem
             // 
@@ -100,7 +119,8 @@ namespace LanScanner
             this.openHttpRowToolStripMenuItem,
             this.openHttpsRowToolStripMenuItem,
             this.connectRdpToolStripMenuItem,
-            this.editFingerprintToolStripMenuItem});
+            this.editFingerprintToolStripMenuItem,
+            this.saveCredentialsToolStripMenuItem});
             this.contextMenuStripRow.Name = "contextMenuStripRow";
             this.contextMenuStripRow.Size = new System.Drawing.Size(260, 140);
             this.contextMenuStripRow.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStripRow_Opening);
@@ -139,6 +159,13 @@ namespace LanScanner
             this.editFingerprintToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
             this.editFingerprintToolStripMenuItem.Text = "Edit fingerprint";
             this.editFingerprintToolStripMenuItem.Click += new System.EventHandler(this.editFingerprintToolStripMenuItem_Click);
+            // 
+            // saveCredentialsToolStripMenuItem
+            // 
+            this.saveCredentialsToolStripMenuItem.Name = "saveCredentialsToolStripMenuItem";
+            this.saveCredentialsToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
+            this.saveCredentialsToolStripMenuItem.Text = "Save credentials for this device";
+            this.saveCredentialsToolStripMenuItem.Click += new System.EventHandler(this.saveCredentialsToolStripMenuItem_Click);
             // 
             // onItemClickToolStripMenuItem
             // 
@@ -322,6 +349,9 @@ namespace LanScanner
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem scanToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem settingsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem vaultToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveCredentialsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem licenseToolStripMenuItem;
         private System.Windows.Forms.ContextMenuStrip contextMenuStripRow;

@@ -7,6 +7,7 @@ using System.Net;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DrareTor;
+using DrareTor.Credentials;
 using LanScanner.Classes;
 using SelvaRa;
 using static FastLanScanner;
@@ -39,6 +40,13 @@ namespace LanScanner
         /// </summary>
         public string scanRange = "";
         public bool scanning = false;
+        public CredentialsManager cred = new CredentialsManager();
+
+        public static bool autoShowOnvifForm = false;
+        public static bool passwordsSugestionsOnvif = true;
+        public static bool passwordsSugestionsWWW = true;
+        public static bool autoFillWWW = false;
+        public static bool globalAdminForWWW = false;
 
         private string sect = "FormMain";
         private readonly Dictionary<ToolStripMenuItem, DEFAULT_ACTION> actionItems;
@@ -64,10 +72,12 @@ namespace LanScanner
                 designWidths[c.Name] = c.Width;
 
             scanToolStripMenuItem.Image = Properties.Resources.search;
+            settingsToolStripMenuItem.Image = Properties.Resources.settings;
             LOAD();
             setMenuItemsChecked();
             logText.Clear();
             MacVendors.LoadOui(PROCKI.exePathB + "oui.txt");
+            showVaultState();
         }
 
         /// <summary>
@@ -95,6 +105,11 @@ namespace LanScanner
             scanner._doRDP = Config.ReadBoolValue(sect, "_doRDP", scanner._doRDP);
             scanner._doHostname = Config.ReadBoolValue(sect, "_doHostname", scanner._doHostname);
             scanner._doVendor = Config.ReadBoolValue(sect, "_doVendor", scanner._doVendor);
+            autoShowOnvifForm = Config.ReadBoolValue(sect, "autoShowOnvifForm", autoShowOnvifForm);
+            passwordsSugestionsOnvif = Config.ReadBoolValue(sect, "passwordsSugestionsOnvif", passwordsSugestionsOnvif);
+            passwordsSugestionsWWW = Config.ReadBoolValue(sect, "passwordsSugestionsWWW", passwordsSugestionsWWW);
+            autoFillWWW = Config.ReadBoolValue(sect, "autoFillWWW", autoFillWWW);
+            globalAdminForWWW = Config.ReadBoolValue(sect, "globalAdminForWWW", globalAdminForWWW);
         }
 
         public void SAVE()
@@ -110,6 +125,11 @@ namespace LanScanner
             Config.WriteValue(sect, "_doRDP", scanner._doRDP);
             Config.WriteValue(sect, "_doHostname", scanner._doHostname);
             Config.WriteValue(sect, "_doVendor", scanner._doVendor);
+            Config.WriteValue(sect, "autoShowOnvifForm", autoShowOnvifForm);
+            Config.WriteValue(sect, "passwordsSugestionsOnvif", passwordsSugestionsOnvif);
+            Config.WriteValue(sect, "passwordsSugestionsWWW", passwordsSugestionsWWW);
+            Config.WriteValue(sect, "autoFillWWW", autoFillWWW);
+            Config.WriteValue(sect, "globalAdminForWWW", globalAdminForWWW);
             PROCKI.saveGridWidths(this, dataGridView1);
             PROCKI.saveGridColumnsVisibility(this, dataGridView1);
             Config.WriteConfig();
@@ -366,9 +386,38 @@ namespace LanScanner
             openPage("details_" + d.Ip + ".html", LocalWebPagesStrings.GenerateDetails(d));
         }
 
+        /// <summary>
+        /// The login offered for a device's web page, as the Passwords tab's options say: the one
+        /// saved for its MAC, else the global admin login; null when there is none or it is refused.
+        /// </summary>
+        public wwwCredential webLogin(DeviceInfo d)
+        {
+            wwwCredential login = null;
+            if (passwordsSugestionsWWW && cred.checkDataOnDemand(false))
+            {
+                var c = cred.FindByMAC(d.Mac);
+                if (c != null)
+                    login = new wwwCredential { User = c.User, Pass = c.Pass };
+            }
+            if (login == null && globalAdminForWWW && cred.checkDataOnDemand(false) && !string.IsNullOrEmpty(cred.wwwAdmin.User))
+                login = cred.wwwAdmin;
+            if (login == null || autoFillWWW)
+                return login;
+            if (MessageBox.ShowQuestion(LANG.Lang.formatText(this, "UseWebLogin", "Log in to {0} as {1}?", d.Ip, login.User)) != DialogResult.Yes)
+                return null;
+            return login;
+        }
+
         private void openWeb(DeviceInfo d, string url)
         {
-            AddLog(url);
+            var login = webLogin(d);
+            if (login != null)
+            {
+                AddLog(url + " (" + login.User + ")");
+                url = url.Replace("://", "://" + Uri.EscapeDataString(login.User) + ":" + Uri.EscapeDataString(login.Pass) + "@");
+            }
+            else
+                AddLog(url);
             if (!WineHelper.showInWebBrowser(url))
                 AddLog(WineHelper.lastError);
         }
@@ -423,6 +472,29 @@ namespace LanScanner
                     showRow(dataGridView1.CurrentRow);
                 }
             }
+        }
+
+        private void saveCredentialsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var d = selectedDevice;
+            if (d == null)
+                return;
+            using (var f = new FormAddCredentials(true, cred, "", "", d.Mac, ""))
+                f.ShowDialog(this);
+        }
+
+        private void settingsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var f = new FormConfig(this))
+                f.ShowDialog(this);
+            showVaultState();
+        }
+
+        public void showVaultState()
+        {
+            var state = cred.GetVaultState();
+            vaultToolStripMenuItem.Image = state == VaultState.Secured ? Properties.Resources.lockedMain : Properties.Resources.unlockedMain;
+            vaultToolStripMenuItem.ToolTipText = LANG.Lang.getText(this, "Vault" + state, "Vault: " + state);
         }
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)

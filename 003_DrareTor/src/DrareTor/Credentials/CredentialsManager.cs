@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
 using System.Windows.Forms;
-using DrareTor.LANG;
+using LANG;
 using DrareTor.PASS;
 
 namespace DrareTor.Credentials

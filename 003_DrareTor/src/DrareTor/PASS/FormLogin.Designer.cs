@@ -32,12 +32,12 @@ namespace DrareTor.PASS
         {
             this.components = new System.ComponentModel.Container();
             this.labelEnterPassword = new System.Windows.Forms.Label();
-            this.xTextPassword = new ValdatiaLibInit.XText();
-            this.xButtonCancel = new ValdatiaLibInit.XButton();
-            this.xButtonOK = new ValdatiaLibInit.XButton();
+            this.xTextPassword = new XText();
+            this.xButtonCancel = new XButton();
+            this.xButtonOK = new XButton();
             this.errorProvider1 = new System.Windows.Forms.ErrorProvider(this.components);
-            this.checkBoxDoNotCheckAgain = new ValdatiaLibInit.XCheckBox();
-            this.xButtonShowPass1 = new ValdatiaLibInit.XButton();
+            this.checkBoxDoNotCheckAgain = new XCheckBox();
+            this.xButtonShowPass1 = new XButton();
             this.panel1 = new System.Windows.Forms.Panel();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).BeginInit();
             this.SuspendLayout();
@@ -174,11 +174,11 @@ namespace DrareTor.PASS
         #endregion
 
         private System.Windows.Forms.Label labelEnterPassword;
-        private ValdatiaLibInit.XText xTextPassword;
-        private ValdatiaLibInit.XButton xButtonCancel;
-        private ValdatiaLibInit.XButton xButtonOK;
-        private ValdatiaLibInit.XCheckBox checkBoxDoNotCheckAgain;
-        private ValdatiaLibInit.XButton xButtonShowPass1;
+        private XText xTextPassword;
+        private XButton xButtonCancel;
+        private XButton xButtonOK;
+        private XCheckBox checkBoxDoNotCheckAgain;
+        private XButton xButtonShowPass1;
         private System.Windows.Forms.Panel panel1;
     }
 }

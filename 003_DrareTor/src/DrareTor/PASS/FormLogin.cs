@@ -1,7 +1,5 @@
-using ValdatiaLibInit;
 using System;
 using System.Windows.Forms;
-using ValdatiaLibCommon;
 using System.Security.Cryptography;
 
 namespace DrareTor.PASS

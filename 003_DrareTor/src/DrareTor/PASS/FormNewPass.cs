@@ -10,7 +10,7 @@ namespace DrareTor.PASS
         public FormNewPass()
         {
             InitializeComponent();
-            AfterInit(components, true, DarkStyle.On);
+            AfterInit(components, true, DarkStyle.darkStyle);
             panel1.BackgroundImage = Resources.keys;
             xButtonOK.Image = Resources.check;
             xButtonCancel.Image = Resources.delete;

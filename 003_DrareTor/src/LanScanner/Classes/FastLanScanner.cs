@@ -58,6 +58,7 @@ public class FastLanScanner
     public int pingTimeout = 500;
     public int connectTimeout = 400;
     public int onvifWait = 1200;
+    public int dnsTimeout = 2000;
     public int maxParallel = 64;
 
     /// <summary>
@@ -278,8 +279,9 @@ public class FastLanScanner
         {
             using (var ping = new Ping())
             {
-                var reply = await ping.SendPingAsync(ip, pingTimeout).ConfigureAwait(false);
-                if (reply.Status == IPStatus.Success)
+                // the reply is awaited no longer than the timeout: Mono's ping may not return
+                var send = ping.SendPingAsync(ip, pingTimeout);
+                if (await Task.WhenAny(send, Task.Delay(pingTimeout * 2)).ConfigureAwait(false) == send && (await send.ConfigureAwait(false)).Status == IPStatus.Success)
                     return true;
             }
         }
@@ -331,8 +333,14 @@ public class FastLanScanner
                 {
                     try
                     {
-                        var entry = await Dns.GetHostEntryAsync(ip).ConfigureAwait(false);
-                        name = entry.HostName == d.Ip ? "" : entry.HostName;
+                        var lookup = Dns.GetHostEntryAsync(ip);
+                        if (await Task.WhenAny(lookup, Task.Delay(dnsTimeout)).ConfigureAwait(false) != lookup)
+                            name = "";
+                        else
+                        {
+                            var entry = await lookup.ConfigureAwait(false);
+                            name = entry.HostName == d.Ip ? "" : entry.HostName;
+                        }
                     }
                     catch { name = ""; }
                     hostnameCache[d.Ip] = name;

@@ -276,10 +276,10 @@ namespace LanScanner.ONVIF
             InitializeComponent();
 
             AfterInit(
-                components: this.components,
-                hasDataGrid: true,
-                useStandardButtonStyleForXButton: BaseForm.DarkStyle.useFormDefaultStyle,
-                screenName: null
+                this.components,
+                true,
+                BaseForm.DarkStyle.defaultStyle,
+                null
             );
 
             // my supplies the credential store, cred, that the grid is filled from and saved to.
