@@ -61,6 +61,11 @@ public static class ProgramRun
         Config.ini?.Dispose();
         Config.ini = null;
         WineHelper.browser = ""; // read again from the config, as in a new process
+        TestEnv.callbackError = null;
+        FastLanScanner.arpCache.Clear();
+        FastLanScanner.hostnameCache.Clear();
+        FastLanScanner.rdpCache.Clear();
+        FastLanScanner.deviceFingerprintCache.Clear();
         Exception error = null;
         TestEnv.WhenShown<FormMain>(f =>
         {
@@ -99,6 +104,9 @@ public static class ProgramRun
             var handler = main.DeclaringType.GetMethod("Application_ThreadException");
             Application.ThreadException -= (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler), handler);
         }
+        if (error == null)
+            error = TestEnv.callbackError;
+        TestEnv.callbackError = null;
         if (error != null)
             throw new Exception("In the main window: " + error.Message, error);
     }

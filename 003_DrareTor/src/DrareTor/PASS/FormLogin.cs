@@ -28,6 +28,7 @@ namespace DrareTor.PASS
         private void xButtonCancel_Click(object sender, EventArgs e)
         {
             this.DoNotCheckAgain = checkBoxDoNotCheckAgain.Checked;
+            this.DialogResult = DialogResult.Abort;
             this.Close();
         }
         

@@ -20,6 +20,7 @@ namespace DrareTor.PASS
 
         private void xButtonCancel_Click(object sender, EventArgs e)
         {
+            DialogResult = DialogResult.Abort;
             Close();
         }
 
