@@ -138,7 +138,7 @@ namespace LanScanner
                 errorProvider1.SetError(xTextUser, LANG.Lang.getText(this, "EnterUsername", "Please enter a username"));
                 v = false;
             }
-            if (!canAdToExisting)
+            if (!canAdToExisting || xRadioButtonNewUser.Checked)
             {
                 string normalized = cred.NormalizeMac(xTextMac.Text);
                 string dispName = xTextDisplayName.Text.Trim();
