@@ -96,10 +96,21 @@ public static class ProgramRun
                 f.Close();
             }
         });
+        // a dialog left open by a failed step ends the run instead of hanging it
+        var watchdog = new System.Windows.Forms.Timer { Interval = 90000 };
+        watchdog.Tick += (s, e) =>
+        {
+            watchdog.Stop();
+            if (error == null) error = new TimeoutException("the run did not end within 90 s");
+            foreach (var form in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                form.Close();
+        };
+        watchdog.Start();
         var main = typeof(FormMain).Assembly.EntryPoint;
         try { main.Invoke(null, null); }
         finally
         {
+            watchdog.Dispose();
             // Main registers its handler once a process; here the process goes on
             var handler = main.DeclaringType.GetMethod("Application_ThreadException");
             Application.ThreadException -= (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler), handler);

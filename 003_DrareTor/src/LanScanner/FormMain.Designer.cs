@@ -22,6 +22,8 @@ namespace LanScanner
             this.scanToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.settingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.pokażOknoKamerOnvifToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.onvifStreamsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.vaultToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveCredentialsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -59,6 +61,7 @@ namespace LanScanner
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.scanToolStripMenuItem,
             this.onItemClickToolStripMenuItem,
+            this.pokażOknoKamerOnvifToolStripMenuItem,
             this.settingsToolStripMenuItem,
             this.vaultToolStripMenuItem,
             this.helpToolStripMenuItem});
@@ -73,6 +76,13 @@ namespace LanScanner
             this.scanToolStripMenuItem.Size = new System.Drawing.Size(70, 24);
             this.scanToolStripMenuItem.Text = "Scan";
             this.scanToolStripMenuItem.Click += new System.EventHandler(this.scanToolStripMenuItem_Click);
+            // 
+            // pokażOknoKamerOnvifToolStripMenuItem
+            // 
+            this.pokażOknoKamerOnvifToolStripMenuItem.Name = "pokażOknoKamerOnvifToolStripMenuItem";
+            this.pokażOknoKamerOnvifToolStripMenuItem.Size = new System.Drawing.Size(220, 24);
+            this.pokażOknoKamerOnvifToolStripMenuItem.Text = "Show ONVIF cameras window";
+            this.pokażOknoKamerOnvifToolStripMenuItem.Click += new System.EventHandler(this.pokażOknoKamerOnvifToolStripMenuItem_Click);
             // 
             // settingsToolStripMenuItem
             // 
@@ -116,6 +126,7 @@ namespace LanScanner
             this.contextMenuStripRow.ImageScalingSize = new System.Drawing.Size(20, 20);
             this.contextMenuStripRow.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.detailsToolStripMenuItem,
+            this.onvifStreamsToolStripMenuItem,
             this.openHttpRowToolStripMenuItem,
             this.openHttpsRowToolStripMenuItem,
             this.connectRdpToolStripMenuItem,
@@ -131,6 +142,13 @@ namespace LanScanner
             this.detailsToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
             this.detailsToolStripMenuItem.Text = "Details";
             this.detailsToolStripMenuItem.Click += new System.EventHandler(this.detailsToolStripMenuItem_Click);
+            // 
+            // onvifStreamsToolStripMenuItem
+            // 
+            this.onvifStreamsToolStripMenuItem.Name = "onvifStreamsToolStripMenuItem";
+            this.onvifStreamsToolStripMenuItem.Size = new System.Drawing.Size(260, 26);
+            this.onvifStreamsToolStripMenuItem.Text = "ONVIF streams";
+            this.onvifStreamsToolStripMenuItem.Click += new System.EventHandler(this.onvifStreamsToolStripMenuItem_Click);
             // 
             // openHttpRowToolStripMenuItem
             // 
@@ -350,6 +368,8 @@ namespace LanScanner
         private System.Windows.Forms.ToolStripMenuItem scanToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem settingsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem pokażOknoKamerOnvifToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem onvifStreamsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem vaultToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem saveCredentialsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;

@@ -48,6 +48,31 @@ namespace LanScanner
         public static bool autoFillWWW = false;
         public static bool globalAdminForWWW = false;
 
+        /// <summary>
+        /// Folder of the cameras page (onvif.html) and its thumbnails.
+        /// </summary>
+        public static string onvifWebPageDir
+        {
+            get { return Path.Combine(INIT.TempFolder ?? Path.GetTempPath(), "ONVIF"); }
+        }
+
+        /// <summary>
+        /// Empties the cameras page folder, and creates it when missing.
+        /// </summary>
+        public static void ClearTmp()
+        {
+            try
+            {
+                Directory.CreateDirectory(onvifWebPageDir);
+                foreach (var f in Directory.GetFiles(onvifWebPageDir))
+                    File.Delete(f);
+            }
+            catch (Exception ex)
+            {
+                Log.AddException(ex);
+            }
+        }
+
         private string sect = "FormMain";
         private readonly Dictionary<ToolStripMenuItem, DEFAULT_ACTION> actionItems;
         private readonly Dictionary<string, int> designWidths = new Dictionary<string, int>();
@@ -331,10 +356,14 @@ namespace LanScanner
             switch (defaultAction)
             {
                 case DEFAULT_ACTION.OPEN_DETAILS:
-                case DEFAULT_ACTION.OPEN_ONVIF_OR_DETAILS:
                     openDetails(d);
                     return;
+                case DEFAULT_ACTION.OPEN_ONVIF_OR_DETAILS:
+                    if (d.IsOnvif) openOnvif(d); else openDetails(d);
+                    return;
                 case DEFAULT_ACTION.OPEN_ONVIF_OR_HTTP:
+                    if (d.IsOnvif) { openOnvif(d); return; }
+                    goto case DEFAULT_ACTION.OPEN_HTTP;
                 case DEFAULT_ACTION.OPEN_HTTP:
                     if (hasHttp(d)) { openWeb(d, httpUrl(d)); return; }
                     if (d.Probe.HasFlag(ProbeResult.Https443)) { openWeb(d, "https://" + d.Ip); return; }
@@ -360,6 +389,7 @@ namespace LanScanner
                 e.Cancel = true;
                 return;
             }
+            onvifStreamsToolStripMenuItem.Enabled = d.IsOnvif;
             openHttpRowToolStripMenuItem.Enabled = hasHttp(d);
             openHttpsRowToolStripMenuItem.Enabled = d.Probe.HasFlag(ProbeResult.Https443);
             connectRdpToolStripMenuItem.Enabled = d.Probe.HasFlag(ProbeResult.Rdp3389);
@@ -419,6 +449,28 @@ namespace LanScanner
             else
                 AddLog(url);
             if (!WineHelper.showInWebBrowser(url))
+                AddLog(WineHelper.lastError);
+        }
+
+        private void openOnvif(DeviceInfo d)
+        {
+            using (var f = new FormOnvif(this, d.OnvifUrl, d.Mac))
+            {
+                if (f.ShowDialog(this) == DialogResult.OK && !WineHelper.showInWebBrowser(f.urlFileName))
+                    AddLog(WineHelper.lastError);
+            }
+        }
+
+        private void onvifStreamsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (selectedDevice != null)
+                openOnvif(selectedDevice);
+        }
+
+        public void pokażOknoKamerOnvifToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string page = Path.Combine(onvifWebPageDir, "onvif.html");
+            if (File.Exists(page) && !WineHelper.showInWebBrowser(page))
                 AddLog(WineHelper.lastError);
         }
 

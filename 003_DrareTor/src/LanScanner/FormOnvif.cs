@@ -1,4 +1,5 @@
 using DrareTor;
+using Credentials = DrareTor.Credentials;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -30,7 +31,7 @@ namespace LanScanner
 			this.my = my;
 
 			InitializeComponent();
-			AfterInit();
+			AfterInit(components);
 			this.comboBoxUser.BackColor = textBoxUrl.backColorNormal;
 
 
@@ -386,7 +387,7 @@ namespace LanScanner
 		/// tries HTTP credentials, then WS-Security, then no login, and keeps the first mode whose
 		/// reply passes IsOnvifSuccess. Later calls use the stored mode and only re-probe the other
 		/// two when it fails. If every mode fails, lastState becomes FatalError and all later calls
-		/// return "" without sending anything.
+		/// of that run return "" without sending anything, until the next Start.
 		/// </summary>
 		private async Task<string> SendOnvifSmart(
 			string url,
@@ -422,8 +423,7 @@ namespace LanScanner
 					}
 				}
 
-				// FatalError is never reset in the shown code, so once set it blocks every
-				// following request from this dialog, including a new Start.
+				// FatalError blocks every following request of this run; the next Start resets it.
 				lastState = AuthMode.FatalError;
 				return "";
 			}
@@ -460,6 +460,9 @@ namespace LanScanner
 		/// </summary>
 		private async void startOnvif(string url, string user, string pass)
 		{
+			// a new Start tries the logins again, e.g. with the right password
+			if (lastState == AuthMode.FatalError)
+				lastState = AuthMode.NotChecked;
 			Add("START ONVIF");
 			Add("URL: " + url);
 			Add(
@@ -653,7 +656,7 @@ namespace LanScanner
 					}
 					else
 					{
-						FormAddCredentials f = new FormAddCredentials(false, my.cred, user, pass, mac);
+						FormAddCredentials f = new FormAddCredentials(false, my.cred, user, pass, mac, "");
 						f.ShowDialog(this);
 					}
 				}
