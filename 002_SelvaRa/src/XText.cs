@@ -51,18 +51,6 @@ public class XText : TextBox
         }
     }
 
-    protected override void OnEnter(EventArgs e)
-    {
-        base.OnEnter(e);
-        setBColor();
-    }
-
-    protected override void OnLeave(EventArgs e)
-    {
-        base.OnLeave(e);
-        setBColor();
-    }
-
     protected override void OnGotFocus(EventArgs e)
     {
         base.OnGotFocus(e);
