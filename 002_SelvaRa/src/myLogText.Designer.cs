@@ -269,6 +269,7 @@ public class myLogText : UserControl
         // 
         this.textLog.BackColor = Color.FromArgb(0, 32, 0);
         this.textLog.BorderStyle = BorderStyle.FixedSingle;
+        this.textLog.ContextMenu = null; // Mono: its built-in menu would show instead of the strip
         this.textLog.ContextMenuStrip = this.LogContextMenuStrip;
         this.textLog.Dock = DockStyle.Fill;
         this.textLog.Font = new Font("Consolas", 10.2F, FontStyle.Regular, GraphicsUnit.Point, 238);

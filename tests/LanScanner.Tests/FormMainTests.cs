@@ -130,20 +130,45 @@ public class FormMainTests
     }
 
     [Fact]
-    public void LogPanelFullWindowSaveCopyAndClear()
+    public void LogPanelMenuOnRightClickFullWindowSaveCopyAndClear()
     {
         ProgramRun.FirstStart();
         string saved = Path.Combine(Path.GetTempPath(), "lanscanner_log_" + Guid.NewGuid().ToString("N") + ".txt");
+        bool opened = false;
         ProgramRun.Run(f =>
         {
             var log = TestEnv.Find<myLogText>(f, "logText");
             f.AddLog("line for the panel");
+            log.textLog.ContextMenuStrip.Opened += (s, e) => opened = true;
+            var p = log.textLog.PointToScreen(new Point(30, 10));
+            Process.Start("xdotool", "mousemove " + p.X + " " + p.Y + " click 3");
+        },
+        () => opened,
+        f =>
+        {
+            if (!opened)
+            {
+                // Mono's own text box menu opened instead; it keeps the program's loop from ending,
+                // so the failure leaves the loop from a timer
+                var end = new System.Windows.Forms.Timer { Interval = 500 };
+                end.Tick += (s, e) => { end.Stop(); throw new Xunit.Sdk.XunitException("right-click did not open the panel's own menu"); };
+                end.Start();
+            }
+            Assert.True(opened, "right-click did not open the panel's own menu");
+            var log = TestEnv.Find<myLogText>(f, "logText");
+            log.textLog.ContextMenuStrip.Close();
             Func<string, ToolStripItem> item = n => log.textLog.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Name == n);
 
+            // the full window is kept after closing; reopened after more lines it shows each line once
             string full = null;
             TestEnv.WhenShown<SelvaRa.FullLogWindow>(w => { full = w.textLog.Text; w.Close(); });
             item("fullWindowToolStripMenuItem").PerformClick();
             Assert.Contains("line for the panel", full);
+            f.AddLog("second line");
+            TestEnv.WhenShown<SelvaRa.FullLogWindow>(w => { full = w.textLog.Text; w.Close(); });
+            item("fullWindowToolStripMenuItem").PerformClick();
+            Assert.Single(Regex.Matches(full, "line for the panel"));
+            Assert.Single(Regex.Matches(full, "second line"));
 
             TestEnv.WhenShown<Form>(d =>
             {

@@ -51,6 +51,7 @@ namespace SelvaRa
             // 
             this.textLog.BackColor = System.Drawing.Color.FromArgb(0, 32, 0);
             this.textLog.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.textLog.ContextMenu = null; // Mono: its built-in menu would show instead of the strip
             this.textLog.ContextMenuStrip = this.LogContextMenuStrip;
             this.textLog.Dock = System.Windows.Forms.DockStyle.Fill;
             this.textLog.Font = new System.Drawing.Font("Consolas", 10.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));

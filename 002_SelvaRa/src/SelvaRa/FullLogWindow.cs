@@ -90,7 +90,10 @@ namespace SelvaRa
 
         public void updateText(string value)
         {
-            textLog.AppendText(value);
+            // value is the whole log, so it replaces the text
+            textLog.Text = value;
+            textLog.SelectionStart = textLog.Text.Length;
+            textLog.ScrollToCaret();
         }
 
         private void textLog_DoubleClick(object sender, EventArgs e)
