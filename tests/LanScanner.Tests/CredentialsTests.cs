@@ -10,7 +10,7 @@ public class CredentialsTests
 {
     static T get<T>(Form f, string name) where T : Control { return TestEnv.Find<T>(f, name); }
 
-    static DataGridViewRow addDevice(FormMain f, string ip, string mac)
+    internal static DataGridViewRow addDevice(FormMain f, string ip, string mac)
     {
         int i = f.dataGridView1.Rows.Add(ip, mac);
         var row = f.dataGridView1.Rows[i];
@@ -19,15 +19,16 @@ public class CredentialsTests
         return row;
     }
 
-    static void rowMenu(FormMain f, string item)
+    internal static void rowMenu(FormMain f, string item)
     {
         f.dataGridView1.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Name == item).PerformClick();
     }
 
-    static Action<FormAddCredentials> fill(string name, string user, string pass, string mac, Action<FormAddCredentials> after = null)
+    internal static Action<FormAddCredentials> fill(string name, string user, string pass, string mac, Action<FormAddCredentials> after = null)
     {
         return a =>
         {
+            whole(a);
             if (name != null) get<TextBox>(a, "xTextDisplayName").Text = name;
             if (user != null) get<TextBox>(a, "xTextUser").Text = user;
             if (pass != null) get<TextBox>(a, "xTextPass").Text = pass;
@@ -35,6 +36,16 @@ public class CredentialsTests
             TestEnv.Click(a, "xButtonOK");
             after?.Invoke(a);
         };
+    }
+
+    /// <summary>
+    /// The dialog shows its buttons, whatever size was saved for it. A cut-off dialog fails the run
+    /// after its steps, which go on.
+    /// </summary>
+    static void whole(FormAddCredentials a)
+    {
+        if (a.ClientSize.Height < get<Control>(a, "xButtonOK").Bottom && TestEnv.callbackError == null)
+            TestEnv.callbackError = new Exception("the dialog is cut off at " + a.ClientSize);
     }
 
     static void inEditor(FormMain f, Action<FormPassEditor> work)
@@ -131,13 +142,15 @@ public class CredentialsTests
         ProgramRun.Run(f =>
         {
             addDevice(f, "127.0.0.9", "00:11:22:33:44:09");
-            TestEnv.Each(fill("dev9", "u9", "p9", null));
+            // made larger by the user: its next opening still fits its fields and buttons
+            TestEnv.Each<FormAddCredentials>(a => { a.Height += 150; fill("dev9", "u9", "p9", null)(a); });
             rowMenu(f, "saveCredentialsToolStripMenuItem");
             Assert.Equal("u9", f.cred.FindByMAC("00:11:22:33:44:09").User);
 
             addDevice(f, "127.0.0.10", "00:11:22:33:44:10");
             TestEnv.Each<FormAddCredentials>(a =>
             {
+                whole(a);
                 get<RadioButton>(a, "xRadioButtonAddToExisting").Checked = true;
                 var combo = get<ComboBox>(a, "comboBoxDisplayName");
                 combo.SelectedIndex = combo.Items.Cast<object>().ToList().FindIndex(o => o.ToString().Contains("dev9"));

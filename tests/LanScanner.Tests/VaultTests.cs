@@ -38,6 +38,7 @@ public class VaultTests
     {
         ProgramRun.FirstStart();
         var errors = new System.Collections.Generic.List<string>();
+        string adminAfterDeleteAll = null;
         ProgramRun.Run(f =>
         {
             Assert.True(f.cred.Add("cam", "admin", "pass1", "00:11:22:33:44:55"));
@@ -90,13 +91,15 @@ public class VaultTests
                 Assert.StartsWith("STD|", stored());
                 Assert.Equal(VaultState.Open, f.cred.GetVaultState());
 
-                // delete all saved passwords, after the question
+                // delete all saved passwords, the web admin login too, after the question
+                f.cred.wwwAdmin = new wwwCredential { User = "boss", Pass = "adm123" };
                 TestEnv.Each(newPass("abc123", "abc123"));
                 TestEnv.Click(c, "xButtonOnVault");
                 TestEnv.Answer("Yes");
                 TestEnv.Click(c, "xButtonClearVault");
                 Assert.False(f.cred.IsVaultOn);
                 Assert.Empty(f.cred.Items);
+                adminAfterDeleteAll = f.cred.wwwAdmin.User;
                 TestEnv.Click(c, "xButtonOK");
             });
             ProgramRun.MenuItem(f, "settingsToolStripMenuItem").PerformClick();
@@ -106,6 +109,45 @@ public class VaultTests
             "Password cannot be empty|", "Password must be at least 6 characters long|", "Password is too simple|",
             "Password must contain letters and numbers|", "|Passwords must match"
         }, errors);
+        Assert.Equal("", adminAfterDeleteAll);
+    }
+
+    [Fact]
+    public void ALockedVaultIsAskedForOnceAWebPageAndBeforeSavingForADevice()
+    {
+        ProgramRun.FirstStart();
+        ProgramRun.Run(f =>
+        {
+            f.cred.Add("cam", "admin", "pass1", "00:11:22:33:44:55");
+            f.cred.wwwAdmin = new wwwCredential { User = "boss", Pass = "adm123" };
+            TestEnv.Each(newPass("abc123", "abc123"));
+            Assert.True(f.cred.ustawSejf());
+        });
+        int prompts = 0;
+        Action<FormLogin> cancel = l => { prompts++; TestEnv.Click(l, "xButtonCancel"); };
+        try
+        {
+            ProgramRun.Run(f =>
+            {
+                FormMain.globalAdminForWWW = true;
+                CredentialsTests.addDevice(f, "127.0.0.9", "00:11:22:33:44:09");
+                TestEnv.Each(cancel, cancel);
+                CredentialsTests.rowMenu(f, "openHttpRowToolStripMenuItem");
+                Assert.Equal(1, prompts);
+                CredentialsTests.rowMenu(f, "openHttpRowToolStripMenuItem");
+                Assert.Equal(2, prompts);
+
+                // the vault is opened before the dialog, and the new login joins the kept ones
+                TestEnv.Each(login("abc123"));
+                TestEnv.Each(CredentialsTests.fill("dev9", "u9", "p9", null));
+                CredentialsTests.rowMenu(f, "saveCredentialsToolStripMenuItem");
+                Assert.Equal("u9", f.cred.FindByMAC("00:11:22:33:44:09")?.User);
+                Assert.Equal("admin", f.cred.FindByMAC("00:11:22:33:44:55")?.User);
+                Assert.Equal("boss", f.cred.wwwAdmin.User);
+                Assert.DoesNotContain("u9", stored());
+            });
+        }
+        finally { FormMain.globalAdminForWWW = false; }
     }
 
     [Fact]

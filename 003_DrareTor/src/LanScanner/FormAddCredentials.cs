@@ -111,9 +111,9 @@ namespace LanScanner
                 xRadioButtonAddToExisting.Enabled = cred.Items.Count > 0;
             }
             xButtonCancel.Top = xButtonOK.Top = panelUserData.Bottom + 20;
-            // Rebuilds the minimum height so the client area ends 30 px below the OK button. With
-            // a client height of 477 and OK ending at 300, the minimum shrinks by 147.
-            this.MinimumSize = new Size(MinimumSize.Width, MinimumSize.Height - this.ClientSize.Height + xButtonOK.Bottom + 30);
+            // Rebuilds the minimum height so the client area ends 30 px below the OK button. The
+            // frame is taken from the current size, which may be a saved one, not the designer's.
+            this.MinimumSize = new Size(MinimumSize.Width, this.Height - this.ClientSize.Height + xButtonOK.Bottom + 30);
             Size = MinimumSize;
             // The combo sits exactly over the name box, so switching modes swaps them in place.
             comboBoxDisplayName.Top = xTextDisplayName.Top;

@@ -423,13 +423,15 @@ namespace LanScanner
         public wwwCredential webLogin(DeviceInfo d)
         {
             wwwCredential login = null;
-            if (passwordsSugestionsWWW && cred.checkDataOnDemand(false))
+            // a locked vault is asked for once
+            bool loaded = (passwordsSugestionsWWW || globalAdminForWWW) && cred.checkDataOnDemand(false);
+            if (passwordsSugestionsWWW && loaded)
             {
                 var c = cred.FindByMAC(d.Mac);
                 if (c != null)
                     login = new wwwCredential { User = c.User, Pass = c.Pass };
             }
-            if (login == null && globalAdminForWWW && cred.checkDataOnDemand(false) && !string.IsNullOrEmpty(cred.wwwAdmin.User))
+            if (login == null && globalAdminForWWW && loaded && !string.IsNullOrEmpty(cred.wwwAdmin.User))
                 login = cred.wwwAdmin;
             if (login == null || autoFillWWW)
                 return login;
@@ -529,7 +531,8 @@ namespace LanScanner
         private void saveCredentialsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var d = selectedDevice;
-            if (d == null)
+            // as the editor: the store is loaded (and a locked vault opened) before it is changed
+            if (d == null || !cred.allowToEdit())
                 return;
             using (var f = new FormAddCredentials(true, cred, "", "", d.Mac, ""))
                 f.ShowDialog(this);

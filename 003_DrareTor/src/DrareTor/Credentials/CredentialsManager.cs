@@ -795,6 +795,7 @@ namespace DrareTor.Credentials
             globalDoNotCheckAgain = false;
 
             Clear();
+            wwwAdmin = new wwwCredential();
             saveVault();
             SAVE();
         }
