@@ -15,6 +15,13 @@ ns="lanscanner-tests-$$"
 ip netns add "$ns" || { echo "a network namespace is needed (run as root)"; echo "0 passed, 1 failed"; exit 1; }
 trap 'ip netns del "$ns" 2>/dev/null' EXIT
 ip netns exec "$ns" ip link set lo up
+# two subnets of the namespace's own for the default range, on a veth pair whose peer lies in the
+# same namespace
+ip netns exec "$ns" ip link add lst0 type veth peer name lst1
+ip netns exec "$ns" ip addr add 10.77.0.1/29 dev lst0
+ip netns exec "$ns" ip addr add 10.78.0.1/16 dev lst0
+ip netns exec "$ns" ip link set lst0 up
+ip netns exec "$ns" ip link set lst1 up
 export PATH="$PWD/stubs/bin:$PATH"
 export LANSCANNER_RECORD="$PWD/$bin/record.txt"
 timeout 1500 ip netns exec "$ns" xvfb-run -a -s "-screen 0 1280x1024x24" mono "$bin/xunit.console.exe" "$bin/LanScanner.Tests.dll" -parallel none -noshadow -xml tests/results.xml

@@ -146,14 +146,17 @@ namespace LANG
             return en;
         }
 
+        /// <summary>
+        /// Without a default text the key itself is the English text.
+        /// </summary>
         public static string getText(string sect, string key, string defaultText, string pl = "")
         {
-            return translate(sect, key, defaultText, pl);
+            return translate(sect, key, string.IsNullOrEmpty(defaultText) ? key : defaultText, pl);
         }
 
         public static string getText(Form f, string key, string defaultText, string pl = "")
         {
-            return translate(f?.Name, key, defaultText, pl);
+            return getText(f?.Name, key, defaultText, pl);
         }
 
         /// <summary>

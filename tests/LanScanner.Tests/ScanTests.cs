@@ -61,6 +61,8 @@ public class ScanTests
                 string details = recorded.First(l => l.Contains("details_127.0.0.5.html")).Substring("xdg-open ".Length).Trim();
                 string page = File.ReadAllText(details);
                 Assert.Contains("Logins req.", page);
+                foreach (var label in new[] { "MAC", "Vendor", "Hostname", "Last seen" })
+                    Assert.Contains("<span class='label'>" + label + ":</span>", page);
                 Assert.Contains("http://127.0.0.5/onvif/device_service", page);
                 Assert.Contains("RTSP", page);
                 Assert.Contains("xdg-open http://127.0.0.5", recorded);
@@ -178,9 +180,21 @@ public class ScanTests
         Assert.Equal("Hikvision", MacVendors.OuiDb[b["192.168.1.20"].Substring(0, 8)]);
 
         string oui = Path.Combine(TestEnv.Fresh(), "oui.txt");
-        File.WriteAllText(oui, "12-34-56\t(hex)\tTest Vendor\n123456\t(base 16)\tTest Vendor\n");
+        // IEEE's oui.txt: "(hex)" follows the prefix in the first column
+        File.WriteAllText(oui, "12-34-56\t(hex)\tTest Vendor\n123456\t(base 16)\tTest Vendor\n" +
+            "00-00-0C   (hex)\t\tCisco Systems, Inc\n00000C     (base 16)\t\tCisco Systems, Inc\n");
         MacVendors.LoadOui(oui);
         Assert.Equal("Test Vendor", MacVendors.OuiDb["12:34:56"]);
+        Assert.Equal("Cisco Systems, Inc", MacVendors.OuiDb["00:00:0C"]);
+    }
+
+    [Fact]
+    public void TheDefaultRangeIsEachInterfacesSubnetAtMostA24()
+    {
+        // tests/run.sh gives the tests' namespace 10.77.0.1/29 (and 10.78.0.1/16)
+        var ranges = DefaultRanges();
+        Assert.Contains("10.77.0.1/29", ranges);
+        Assert.Contains("10.78.0.1/24", ranges);
     }
 
     [Fact]

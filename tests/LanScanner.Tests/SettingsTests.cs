@@ -126,6 +126,19 @@ public class SettingsTests
     }
 
     [Fact]
+    public void TheLicensePageShowsItsHeadingsAndTheThirdPartyList()
+    {
+        ProgramRun.FirstStart();
+        ProgramRun.Run(f => ProgramRun.MenuItem(f, "licenseToolStripMenuItem").PerformClick(),
+            () => ProgramRun.Recorded().Contains("license.html"), f =>
+            {
+                string page = System.IO.File.ReadAllText(ProgramRun.Recorded().Trim().Substring("xdg-open ".Length));
+                Assert.Contains("<h2>📜 License</h2>", page);
+                Assert.Contains("System.Text.Json                        8.0.5   MIT License", page);
+            });
+    }
+
+    [Fact]
     public void AboutShowsTheVersionTheLicenseAndTheWebLink()
     {
         ProgramRun.FirstStart();

@@ -149,8 +149,9 @@ public class FastLanScanner
             {
                 if (ua.Address.AddressFamily != AddressFamily.InterNetwork || IPAddress.IsLoopback(ua.Address))
                     continue;
+                // the prefix from the mask: Mono has no PrefixLength
                 int bits = 24;
-                try { bits = Math.Max(24, ua.PrefixLength); } catch { }
+                try { bits = Math.Max(24, ua.IPv4Mask.GetAddressBytes().Sum(b => Convert.ToString(b, 2).Count(c => c == '1'))); } catch { }
                 ranges.Add(ua.Address + "/" + bits);
             }
         }
