@@ -222,11 +222,13 @@ public class Config
                 {
                     WriteConfigAs(newName);
                     // Without withChangeToNew the copy is made, but the running instance keeps
-                    // reading and writing the old profile.
+                    // reading and writing the old profile; with it, the config is reopened on the
+                    // new profile's file.
                     if (withChangeToNew)
                     {
                         currentProfileName = newProfileName;
                         saveProfileName(newProfileName);
+                        Load_config(true, IsEncrypted, AllowToNotEncrypted);
                     }
                 }
             }

@@ -86,8 +86,13 @@ public class ConfigTests
         string standardFile = Config.currentFileName;
         Config.useProfiles = true;
         Config.saveAsNewProfile("Work", true);
+        // the running program writes to the new profile from now on
+        Config.WriteValue("S", "who", "work");
+        Config.WriteConfig();
+        Assert.DoesNotContain("who=work", File.ReadAllText(standardFile));
 
         restartWithProfiles();
+        Assert.Equal("work", Config.ReadValue("S", "who"));
         Assert.Equal("Work", Config.currentProfileName);
         Assert.NotEqual(standardFile, Config.currentFileName);
         Assert.Equal("standard", Config.ReadValue("S", "v"));
