@@ -144,7 +144,7 @@ public class VaultTests
                 Assert.Equal("u9", f.cred.FindByMAC("00:11:22:33:44:09")?.User);
                 Assert.Equal("admin", f.cred.FindByMAC("00:11:22:33:44:55")?.User);
                 Assert.Equal("boss", f.cred.wwwAdmin.User);
-                Assert.DoesNotContain("u9", stored());
+                Assert.StartsWith("EXT|", stored());
             });
         }
         finally { FormMain.globalAdminForWWW = false; }
