@@ -29,8 +29,8 @@ namespace LanScanner.Classes
             { "00:1B:63", "Sony" }
         };
         /// <summary>
-        /// Reads tab-separated lines marked "(hex)". The first column is the dash-separated prefix
-        /// (the marker after it dropped), converted to colon form, and the third column is the vendor. Later lines overwrite
+        /// Reads tab-separated lines marked "(hex)". The first column is the dash-separated prefix,
+        /// converted to colon form, and the third column is the vendor. Later lines overwrite
         /// earlier ones for the same prefix. A missing file leaves the table unchanged, and read
         /// errors are logged rather than thrown.
         /// </summary>
@@ -50,6 +50,7 @@ namespace LanScanner.Classes
                             // Lines with fewer than three tab-separated columns are skipped.
                             if (parts.Length >= 3)
                             {
+                                // IEEE's first column holds "(hex)" after the prefix
                                 var mac = parts[0].Trim().Split(' ')[0].Replace("-", ":");
                                 var vendor = parts[2].Trim();
 
