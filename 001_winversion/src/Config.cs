@@ -550,8 +550,7 @@ public class Config
     {
         if (!UseConfig)
             return false;
-        // Unlike the read and write methods, this does not call InitIni, so ini must already be
-        // created.
+        InitIni();
         return ini.RemoveValue(Section, Key);
     }
 
@@ -559,6 +558,7 @@ public class Config
     {
         if (!UseConfig)
             return -1;
+        InitIni();
         return ini.RemoveSimilarValues(Section,Keys);
     }
 

@@ -15,12 +15,11 @@ public static class FileManagerOpener
 
     static bool OpenWindows(string path)
     {
-        // On Windows this always returns false, even when the Explorer window opens.
         if (Directory.Exists(path))
-            PROCKI.ShowInExplorer(path, false,true);
+            return PROCKI.ShowInExplorer(path, false,true);
         else
         if (File.Exists(path)) 
-            PROCKI.ShowInExplorer(path,true,false);
+            return PROCKI.ShowInExplorer(path,true,false);
         return false;
     }
 

@@ -624,6 +624,8 @@ public class INI_FILES : IDisposable
                 innerDict.Clear();
 
             data.Remove(section);
+            if (_lastSection != null && _lastSection.Equals(section, StringComparison.OrdinalIgnoreCase))
+                _lastSectionData = null;
             return true;
         }
         return false;
@@ -841,17 +843,18 @@ public class INI_FILES : IDisposable
         bool result = false;
         try
         {
-            // The old file is deleted first, so the new text replaces it completely.
-            if (File.Exists(filename))
-            {
-                File.Delete(filename);
-            }
-
             string dataToWrite = SaveToString();
 
             if (IsEncrypted)
             { 
                 dataToWrite = EncryptData(dataToWrite, "<CONFIG_PASSWORD>");
+            }
+
+            // The old file is deleted only once the new text is ready, so the new text replaces it
+            // completely and a failure before this point leaves it in place.
+            if (File.Exists(filename))
+            {
+                File.Delete(filename);
             }
 
             File.WriteAllText(filename, dataToWrite);

@@ -36,6 +36,29 @@ public class ConfigTests
     }
 
     [Fact]
+    public void RemovedValuesAndSectionsAndAFailedSaveLoseNoLaterData()
+    {
+        string dir = TestEnv.Fresh();
+        // removing before anything opened the config
+        Config.ini = null;
+        Assert.False(Config.RemoveValue("S", "none"));
+
+        // a value written after its section was removed is kept
+        Config.WriteValue("S", "a", "1");
+        Assert.True(Config.ini.RemoveSection("S"));
+        Config.WriteValue("S", "b", "2");
+        Assert.Contains("b=2", Config.ini.SaveToString());
+
+        // an encrypted store that cannot be written leaves the old file as it was
+        string file = Path.Combine(dir, "enc.ini");
+        var full = new INI_FILES { IsEncrypted = true };
+        full.WriteValue("S", "k", "v");
+        Assert.True(full.WriteIni(file));
+        Assert.False(new INI_FILES { IsEncrypted = true }.WriteIni(file));
+        Assert.True(File.Exists(file));
+    }
+
+    [Fact]
     public void BadTextKeepsTheDefault()
     {
         TestEnv.Fresh();

@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -32,8 +34,17 @@ public class HelpersTests
     }
 
     [Fact]
-    public void FileManagerOpenerRefusesAnEmptyPath()
+    public void FileManagerOpenerRefusesAnEmptyPathAndOpensAFolder()
     {
+        // Explorer, here a recorder first on PATH, shows the folder
+        string dir = TestEnv.Fresh(), path = Environment.GetEnvironmentVariable("PATH");
+        File.WriteAllText(Path.Combine(dir, "explorer.exe"), "#!/bin/sh\necho \"explorer $*\" > \"$0.txt\"\n");
+        Process.Start("chmod", "+x " + Path.Combine(dir, "explorer.exe")).WaitForExit();
+        Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+        try { Assert.True(FileManagerOpener.OpenAndSelect(dir)); }
+        finally { Environment.SetEnvironmentVariable("PATH", path); }
+        Assert.True(ProgramRun.WaitFor(() => File.Exists(Path.Combine(dir, "explorer.exe.txt"))));
+        Assert.Contains(dir, File.ReadAllText(Path.Combine(dir, "explorer.exe.txt")));
         Assert.False(FileManagerOpener.OpenAndSelect(""));
         Assert.False(FileManagerOpener.OpenAndSelect("   "));
         Assert.False(FileManagerOpener.MailTo(""));
