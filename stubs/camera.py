@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for an ONVIF camera on the loopback address given on the command line.
 
-    python3 camera.py 127.0.0.5 [user] [password]
+    python3 camera.py 127.0.0.5 [user] [password] [nosnapshot]
 
 - UDP 3702: answers a WS-Discovery Probe (sent to this address) with a ProbeMatch that names
   its device service, http://ADDRESS/onvif/device_service.
@@ -9,7 +9,8 @@
 - TCP 80: the web page; without the right HTTP Basic login it answers 401. Its ONVIF services:
   the device service (GetCapabilities, naming the media service), the media service
   (GetProfiles: two profiles of one video source, 1920x1080 and 640x360; GetStreamUri and
-  GetSnapshotUri, built from the request's ProfileToken) and the snapshot, a small JPEG.
+  GetSnapshotUri, built from the request's ProfileToken) and the snapshot, a small JPEG. With
+  nosnapshot it is a camera without snapshots: GetSnapshotUri gets the "not supported" fault.
   A SOAP request passes with HTTP Basic or with a WS-Security UsernameToken digest of the user
   and password given on the command line; a wrong or missing login gets 401 (HTTP) or a SOAP
   fault (WS-Security).
@@ -26,6 +27,7 @@ from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 ADDR = sys.argv[1] if len(sys.argv) > 1 else "127.0.0.5"
 USER = sys.argv[2] if len(sys.argv) > 2 else "admin"
 PASSWORD = sys.argv[3] if len(sys.argv) > 3 else "admin123"
+SNAPSHOTS = "nosnapshot" not in sys.argv[4:]
 DEVICE_SERVICE = "http://%s/onvif/device_service" % ADDR
 MEDIA_SERVICE = "http://%s/onvif/media_service" % ADDR
 # a 32x18 grey JPEG
@@ -131,7 +133,7 @@ def answer(soap):
     if "GetStreamUri" in soap:
         return envelope('<trt:GetStreamUriResponse><trt:MediaUri><tt:Uri>rtsp://%s:554/Streaming/Channels/%s</tt:Uri>'
                         '</trt:MediaUri></trt:GetStreamUriResponse>' % (ADDR, channel))
-    if "GetSnapshotUri" in soap:
+    if "GetSnapshotUri" in soap and SNAPSHOTS:
         return envelope('<trt:GetSnapshotUriResponse><trt:MediaUri><tt:Uri>http://%s/onvif/snapshot?channel=%s</tt:Uri>'
                         '</trt:MediaUri></trt:GetSnapshotUriResponse>' % (ADDR, channel))
     return fault("Action not supported")

@@ -75,6 +75,7 @@ public class OnvifTests
     {
         ProgramRun.FirstStart();
         var camera = ProgramRun.StandIn("camera.py", "127.0.0.5", 80, "admin", "admin123");
+        var noSnapshots = ProgramRun.StandIn("camera.py", "127.0.0.6", 80, "admin", "admin123", "nosnapshot");
         string urlError = null, macError = null;
         try
         {
@@ -102,6 +103,30 @@ public class OnvifTests
                     Assert.Equal(DialogResult.OK, o.ShowDialog(f));
                 Assert.Equal("admin123", f.cred.FindByMAC("00:11:22:33:44:05").Pass);
 
+                // the stored login is chosen and its out-of-date password corrected in the box
+                f.cred.FindByMAC("00:11:22:33:44:05").Pass = "old";
+                TestEnv.WhenShown<FormOnvif>(o =>
+                {
+                    Assert.Equal("old", get<TextBox>(o, "textBoxPass").Text);
+                    get<TextBox>(o, "textBoxPass").Text = "admin123";
+                    TestEnv.Click(o, "buttonStart");
+                    if (!ProgramRun.WaitFor(() => o.DialogResult == DialogResult.OK, 20000)) o.Close();
+                });
+                using (var o = new FormOnvif(f, "http://127.0.0.5/onvif/device_service", "00:11:22:33:44:05"))
+                    Assert.Equal(DialogResult.OK, o.ShowDialog(f));
+                Assert.Equal("admin123", f.cred.FindByMAC("00:11:22:33:44:05").Pass);
+
+                // a camera without snapshots still gets its page
+                TestEnv.WhenShown<FormOnvif>(o =>
+                {
+                    get<CheckBox>(o, "checkBoxRemember").Checked = false;
+                    start(o, "admin", "admin123");
+                    if (!ProgramRun.WaitFor(() => o.DialogResult == DialogResult.OK, 20000)) o.Close();
+                });
+                using (var o = new FormOnvif(f, "http://127.0.0.6/onvif/device_service", ""))
+                    Assert.Equal(DialogResult.OK, o.ShowDialog(f));
+                Assert.Contains("rtsp://admin:admin123@127.0.0.6:554/Streaming/Channels/102", File.ReadAllText(Path.Combine(FormMain.onvifWebPageDir, "onvif.html")));
+
                 // on a loopback address without a MAC, FormAddCredentials refuses it
                 TestEnv.WhenShown<FormOnvif>(o =>
                 {
@@ -123,6 +148,7 @@ public class OnvifTests
         finally
         {
             camera.Kill();
+            noSnapshots.Kill();
         }
         Assert.Equal("Please enter the ONVIF camera URL.", urlError);
         Assert.Equal("Invalid or missing MAC address format.", macError);

@@ -111,12 +111,13 @@ namespace LanScanner
 			string user;
 			string pass;
 
-			// A chosen stored entry supplies the password only while ID matches a selection; typed
-			// text is used otherwise.
+			// A chosen stored entry supplies the user only while ID matches a selection; typed
+			// text is used otherwise. The password box, filled from the entry when it was chosen,
+			// may have been corrected since.
 			if (this.ID >= 0 && cred != null)
 			{
 				user = cred.User;
-				pass = cred.Pass;
+				pass = this.textBoxPass.Text;
 			}
 			else
 			{
@@ -386,8 +387,9 @@ namespace LanScanner
 		/// Picks an authentication mode once per dialog and keeps it in lastState. The first call
 		/// tries HTTP credentials, then WS-Security, then no login, and keeps the first mode whose
 		/// reply passes IsOnvifSuccess. Later calls use the stored mode and only re-probe the other
-		/// two when it fails. If every mode fails, lastState becomes FatalError and all later calls
-		/// of that run return "" without sending anything, until the next Start.
+		/// two when it fails; if they fail too, that call returns "" and the mode stays. If every
+		/// mode fails on the first call, lastState becomes FatalError and all later calls of that
+		/// run return "" without sending anything, until the next Start.
 		/// </summary>
 		private async Task<string> SendOnvifSmart(
 			string url,
@@ -450,7 +452,8 @@ namespace LanScanner
 				}
 			}
 
-			lastState = AuthMode.FatalError;
+			// The stored mode has answered before, so one call that fails in every mode (a SOAP
+			// fault for an optional call, a timeout) is no authorization error; the mode stays.
 			return "";
 		}
 
