@@ -130,6 +130,16 @@ public class CredentialsTests
                 e.Close();
             });
             Assert.Equal(100, f.cred.Items.Count);
+
+            // all deleted and OK: the empty list is saved and the editor closes
+            inEditor(f, e =>
+            {
+                TestEnv.Answer("Yes");
+                TestEnv.Click(e, "xButtonClearAll");
+                TestEnv.Click(e, "xButtonOK");
+                if (e.DialogResult != DialogResult.OK) { TestEnv.Answer("No, discard all changes."); e.Close(); }
+            });
+            Assert.DoesNotContain("cam0", PROCKI.decode(Config.ReadMultiLineValue("OnvifCredentials", "credentials").Substring(4)));
         });
         Assert.Contains("The maximum number of passwords is 100.", warning);
     }
@@ -147,17 +157,30 @@ public class CredentialsTests
             rowMenu(f, "saveCredentialsToolStripMenuItem");
             Assert.Equal("u9", f.cred.FindByMAC("00:11:22:33:44:09").User);
 
-            addDevice(f, "127.0.0.10", "00:11:22:33:44:10");
-            TestEnv.Each<FormAddCredentials>(a =>
+            Action<FormAddCredentials> pickDev9 = a =>
             {
                 whole(a);
                 get<RadioButton>(a, "xRadioButtonAddToExisting").Checked = true;
                 var combo = get<ComboBox>(a, "comboBoxDisplayName");
                 combo.SelectedIndex = combo.Items.Cast<object>().ToList().FindIndex(o => o.ToString().Contains("dev9"));
+            };
+            // picked, then cancelled: the login keeps its MACs
+            addDevice(f, "127.0.0.12", "00:11:22:33:44:12");
+            TestEnv.Each<FormAddCredentials>(a => { pickDev9(a); TestEnv.Click(a, "xButtonCancel"); });
+            rowMenu(f, "saveCredentialsToolStripMenuItem");
+            Assert.Null(f.cred.FindByMAC("00:11:22:33:44:12"));
+
+            // the MAC list, edited before OK, is the one stored
+            addDevice(f, "127.0.0.10", "00:11:22:33:44:10");
+            TestEnv.Each<FormAddCredentials>(a =>
+            {
+                pickDev9(a);
+                get<TextBox>(a, "xTextMac").Text += ", 00-11-22-33-44-11";
                 TestEnv.Click(a, "xButtonOK");
             });
             rowMenu(f, "saveCredentialsToolStripMenuItem");
             Assert.Equal("dev9", f.cred.FindByMAC("00:11:22:33:44:10").DisplayedName);
+            Assert.Equal("dev9", f.cred.FindByMAC("00:11:22:33:44:11").DisplayedName);
             Assert.Single(f.cred.Items);
 
             addDevice(f, "127.0.0.1", "");

@@ -272,8 +272,12 @@ namespace LanScanner
                 {
                     return;
                 }
-                // Attaches the MAC passed to the constructor, with null turned into an empty
-                // string. The existing name, user and password are kept.
+                // The edited list, which starts as the entry's MACs and this device's, becomes the
+                // entry's MACs; then the MAC passed to the constructor, with null turned into an
+                // empty string, is attached. The existing name, user and password are kept.
+                selectedItem.Macs.Clear();
+                foreach (string v1 in macsArray)
+                    cred.UpdateByID(selectedItem.ID, selectedItem.DisplayedName, selectedItem.User, selectedItem.Pass, cred.NormalizeMac(v1));
                 cred.UpdateByID(selectedItem.ID, selectedItem.DisplayedName, selectedItem.User, selectedItem.Pass, this.mac ?? "");
                 DialogResult = DialogResult.OK;
             }
@@ -341,7 +345,7 @@ namespace LanScanner
             {
                 xTextUser.Text = selectedItem.User;
                 xTextPass.Text = selectedItem.Pass;
-                xTextMac.Text = updateMacs(selectedItem.Macs, mac);
+                xTextMac.Text = updateMacs(new List<string>(selectedItem.Macs), mac);
             }
         }
 

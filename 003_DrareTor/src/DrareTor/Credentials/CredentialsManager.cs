@@ -40,7 +40,8 @@ namespace DrareTor.Credentials
         private void Show(string key, string msg)
         {
             messagesWasShowed = true;
-            totalMessages = totalMessages + Lang.getText(sect, key, msg) + "\r\n";
+            msg = Lang.getText(sect, key, msg);
+            totalMessages = totalMessages + msg + "\r\n";
             MessageBox.ShowWarning(msg);
             Log.Add("CredentialsManager.Show(" + key + "," + msg);
         }
@@ -655,6 +656,7 @@ namespace DrareTor.Credentials
 
             cred.User = user;
             cred.Pass = pass;
+            mac = NormalizeMac(mac);
             if (FastLanScanner.MACisValid(mac))
                 AssignMac(cred, mac);
 

@@ -158,7 +158,8 @@ namespace LanScanner.Classes
     !string.IsNullOrWhiteSpace(d.OnvifUrl) &&
     d.OnvifUrl != "·" &&
     d.OnvifUrl != "?" &&
-    !d.OnvifUrl.Contains("(null)", StringComparison.OrdinalIgnoreCase)
+    !d.OnvifUrl.Contains("(null)", StringComparison.OrdinalIgnoreCase) &&
+    Clean(d.OnvifUrl) == d.OnvifUrl.Trim()
     ? $@"
 <div class='row sub'>
     🎥 ONVIF | 

@@ -527,11 +527,13 @@ namespace LanScanner.ONVIF
             try
             {
                 // The store is emptied first and then rebuilt from the grid in row order. The grid
-                // is the only source of truth on save.
+                // is the only source of truth on save, an empty grid included.
                 this.my.cred.Clear();
                 if (dataGridView1.Rows.Count == 0)
                 {
+                    my.cred.SAVE();
                     changed = false;
+                    this.DialogResult = DialogResult.OK;
                     return;
                 }
 
@@ -557,6 +559,7 @@ namespace LanScanner.ONVIF
             catch (Exception ex)
             {
                 Log.AddException(ex);
+                MessageBox.ShowError(ex.Message);
                 changed = true;
             }
         }
