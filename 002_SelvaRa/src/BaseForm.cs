@@ -79,6 +79,7 @@ public class BaseForm : Form
                         _resizeTimer.Dispose();
                         _resizeTimer = null;
                     }
+                    _fadeTimer?.Dispose();
                 }
                 catch { }
             }

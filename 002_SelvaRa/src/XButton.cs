@@ -138,9 +138,9 @@ public class XButton : Button
         get { return smallFont; }
         set
         {
+            // The old font is not disposed: the caller may share it with other controls.
             if (smallFont != value)
             {
-                smallFont?.Dispose();
                 smallFont = value;
             }
         }
@@ -272,9 +272,8 @@ public class XButton : Button
             }
             else
             {
-                // The small line is left as it was in this branch, so Text can still read back
-                // with the previous small line attached.
                 TextLarge = newValue;
+                TextSmall = "";
             }
 
             Invalidate();
@@ -313,9 +312,9 @@ public class XButton : Button
     private bool _useLed = false, _ledChecked = false, _noDrawSelection = false, _alwaysDrawOutline = false;
 
     /// <summary>
-    /// Disposes and recreates the cached paths and gradient brushes sized to the current client
-    /// area, so it must run after every resize and color change. The inner path covers the top
-    /// half, inset by 1, and carries the highlight that fades from opaque to transparent.
+    /// Disposes and recreates the cached paths, gradient brushes and pens sized to the current
+    /// client area, so it must run after every resize and color change. The inner path covers the
+    /// top half, inset by 1, and carries the highlight that fades from opaque to transparent.
     /// </summary>
     private void RebuildGraphics()
     {
@@ -342,7 +341,11 @@ public class XButton : Button
         _innerBrushNormal = new LinearGradientBrush(innerRect, Color.FromArgb(255, gradientHighLight), Color.FromArgb(0, gradientHighLight), LinearGradientMode.Vertical);
         _innerBrushHover = new LinearGradientBrush(innerRect, Color.FromArgb(255, highLightHover), Color.FromArgb(0, highLightHover), LinearGradientMode.Vertical);
         _innerBrushDown = new LinearGradientBrush(innerRect, Color.FromArgb(255, highLightDown), Color.FromArgb(0, highLightDown), LinearGradientMode.Vertical);
-        // The pens are recreated here without disposing the previous ones.
+        _outlineNormal?.Dispose();
+        _outlineHover?.Dispose();
+        _outlineDown?.Dispose();
+        _outlineSelection?.Dispose();
+        _outlineAlways?.Dispose();
         _outlineNormal = new Pen(outlineColor);
         _outlineHover = new Pen(outlineColorHover);
         _outlineDown = new Pen(outlineColorDown);
@@ -414,8 +417,8 @@ public class XButton : Button
         }
         else
         {
-            // This brush is created per paint and never disposed.
-            e.Graphics.FillRectangle(new SolidBrush(isDOWN ? gradientBottomDown : isENTER ? gradientBottomHover : gradientBottom), ClientRectangle);
+            using (var brush = new SolidBrush(isDOWN ? gradientBottomDown : isENTER ? gradientBottomHover : gradientBottom))
+                e.Graphics.FillRectangle(brush, ClientRectangle);
             e.Graphics.DrawRectangle(_outlineNormal, 0, 0, Width - 1, Height - 1);
         }
 
@@ -438,6 +441,7 @@ public class XButton : Button
             int y = Height - width - Math.Max(1, Height / 40);
             Rectangle rect = new Rectangle(x, y, height, width);
             e.Graphics.DrawImage(img, rect);
+            img.Dispose();
         }
 
         DrawText(e.Graphics);

@@ -214,7 +214,7 @@ public class XCheckBox : CheckBox
     /// </summary>
     private void AdjustSize()
     {
-        if (!_autoSize)
+        if (!_autoSize || !VisualStyles.useVisualStyles)
             return;
 
         string[] lines = (Text ?? "").Split(PROCKI.splitterNewLineBoth, StringSplitOptions.None);
@@ -235,8 +235,8 @@ public class XCheckBox : CheckBox
 
         height += 2;
 
-        // This runs on text and font changes even when visual styles are off, whenever _autoSize
-        // is set.
+        // This runs on text and font changes while visual styles are on and _autoSize is set;
+        // with them off, the base AutoSize sizes the control.
         Size = new Size(width, height);
         UpdateTextBrushes();
     }

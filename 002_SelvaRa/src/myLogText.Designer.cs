@@ -54,7 +54,7 @@ public class myLogText : UserControl
             trimLines();
             if (flw != null && !flw.IsDisposed)
             {
-                flw.updateText(value);
+                flw.updateText(textLog.Text);
             }
         }
     }

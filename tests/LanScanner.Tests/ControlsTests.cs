@@ -22,6 +22,12 @@ public class ControlsTests
             Assert.Equal("Scan\r\nnetwork range", b.Text);
             b.Text = "OK\n";
             Assert.Equal("OK\n", b.TextLarge);
+            Assert.Equal("OK\n", b.Text);
+            // a font shared with another control stays usable after the next one is set
+            var shared = new Font("Arial", 8f);
+            b.SmallFont = shared;
+            b.SmallFont = new Font("Arial", 9f);
+            Assert.True(shared.GetHeight() > 0);
             using (var bmp = paint(b))
                 Assert.NotEqual(bmp.GetPixel(0, 0).ToArgb(), bmp.GetPixel(60, 20).ToArgb());
         }
