@@ -277,7 +277,7 @@ namespace LanScanner
                 // empty string, is attached. The existing name, user and password are kept.
                 selectedItem.Macs.Clear();
                 foreach (string v1 in macsArray)
-                    cred.UpdateByID(selectedItem.ID, selectedItem.DisplayedName, selectedItem.User, selectedItem.Pass, cred.NormalizeMac(v1));
+                    cred.UpdateByID(selectedItem.ID, selectedItem.DisplayedName, selectedItem.User, selectedItem.Pass, v1);
                 cred.UpdateByID(selectedItem.ID, selectedItem.DisplayedName, selectedItem.User, selectedItem.Pass, this.mac ?? "");
                 DialogResult = DialogResult.OK;
             }
