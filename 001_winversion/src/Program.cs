@@ -907,7 +907,7 @@ public class INI_FILES : IDisposable
 
 
             // A value that starts with a NUL character is stored as empty.
-            if ((result.Length > 0) && ((char)result[0]) == '\x00')
+            if ((result.Length > 0) && result[0] == '\x00')
             {
                 result = "";
             }

@@ -427,7 +427,7 @@ public class WineHelper
         char fallback = '¿';
         foreach (char c in input)
         {
-            int code = (int)c;
+            int code = c;
 
             // dozwolone: ASCII + Latin-1 + Latin Extended-A/B/Additional
             bool allowed =
@@ -546,12 +546,11 @@ public class WineHelper
     {
         // Adds shell-sensitive characters to the platform lists; Distinct removes the repeated '*'
         // and overlaps.
-        var invalidChars = Path.GetInvalidPathChars()
+        return Path.GetInvalidPathChars()
             .Concat(Path.GetInvalidFileNameChars())
             .Concat(new char[] { '&', '*', '?', '<', '>', '|', '*', '\"' })
             .Distinct()
             .ToArray();
-        return invalidChars;
     }
 
 
@@ -699,7 +698,7 @@ public class WineHelper
             var hWnd = FindWindow(null, WineHelper.windowName);
             if (hWnd != IntPtr.Zero)
             {
-                SendMessage(hWnd, WM_CLOSEAPP, IntPtr.Zero, (IntPtr)0);
+                SendMessage(hWnd, WM_CLOSEAPP, IntPtr.Zero, IntPtr.Zero);
             }
         } catch(Exception ex)
         {
