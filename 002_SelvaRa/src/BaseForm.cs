@@ -137,7 +137,7 @@ public class BaseForm : Form
         if (!WineHelper.runInWine || !WineHelper.FixMinimumFormSizeBug)
             return;
 
-        if (ignoreWineFix) return; ;
+        if (ignoreWineFix) return;
         if (!Visible || WindowState != FormWindowState.Normal)
             return;
         if (miniWidth <= 0 || miniHeight <= 0)

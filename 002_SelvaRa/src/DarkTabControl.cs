@@ -33,7 +33,7 @@ public class DarkTabControl : TabControl
         {
             Rectangle tabRect = GetTabRect(i);
 
-            int ofsIconTop = 0;
+            int imageIndex = 0;
 
             tabHeight = tabRect.Height;
 
@@ -56,7 +56,7 @@ public class DarkTabControl : TabControl
             // example, tabRect Y=2, H=20 becomes Y=0, H=24 when selected and Y=4, H=20 otherwise.
             if (isSelected)
             {
-                ofsIconTop = 1;
+                imageIndex = 1;
                 edgeColor = Color.FromArgb(90, 90, 90);
                 rect.Y -= 2;
                 rect.Height += 2;
@@ -81,9 +81,9 @@ public class DarkTabControl : TabControl
 
             // The image is picked by state, not by the tab's ImageIndex: image 0 for unselected,
             // image 1 for selected. It is drawn only if the list holds that image.
-            if (ImageList != null && ImageList.Images.Count > ofsIconTop)
+            if (ImageList != null && ImageList.Images.Count > imageIndex)
             {
-                var img = ImageList.Images[ofsIconTop];
+                var img = ImageList.Images[imageIndex];
 
                 int y = rect.Top + (rect.Height - img.Height) / 2;
                 int x = rect.Left + 6;

@@ -379,26 +379,26 @@ public class XButton : Button
             e.Graphics.CompositingQuality = CompositingQuality.HighQuality;
 
             // Pressed takes priority over hover, and hover over the normal state.
-            LinearGradientBrush csuuterBrush = isDOWN ? _outerBrushDown : isENTER ? _outerBrushHover : _outerBrushNormal;
-            LinearGradientBrush csinnerBrush = isDOWN ? _innerBrushDown : isENTER ? _innerBrushHover : _innerBrushNormal;
-            Pen csoutlinePen = isDOWN ? _outlineDown : isENTER ? _outlineHover : _outlineNormal;
+            LinearGradientBrush outerBrush = isDOWN ? _outerBrushDown : isENTER ? _outerBrushHover : _outerBrushNormal;
+            LinearGradientBrush innerBrush = isDOWN ? _innerBrushDown : isENTER ? _innerBrushHover : _innerBrushNormal;
+            Pen outlinePen = isDOWN ? _outlineDown : isENTER ? _outlineHover : _outlineNormal;
 
             // The brushes are null until the first resize or updateColors, so the first paint
             // builds them on demand.
-            if (csuuterBrush is null)
+            if (outerBrush is null)
             {
                 RebuildGraphics();
-                csuuterBrush = isDOWN ? _outerBrushDown : isENTER ? _outerBrushHover : _outerBrushNormal;
-                csinnerBrush = isDOWN ? _innerBrushDown : isENTER ? _innerBrushHover : _innerBrushNormal;
-                csoutlinePen = isDOWN ? _outlineDown : isENTER ? _outlineHover : _outlineNormal;
+                outerBrush = isDOWN ? _outerBrushDown : isENTER ? _outerBrushHover : _outerBrushNormal;
+                innerBrush = isDOWN ? _innerBrushDown : isENTER ? _innerBrushHover : _innerBrushNormal;
+                outlinePen = isDOWN ? _outlineDown : isENTER ? _outlineHover : _outlineNormal;
             }
 
             // Exceptions from the path drawing are swallowed, so a failed frame still goes on to
             // draw the lamp and the text.
             try
             {
-                e.Graphics.FillPath(csuuterBrush, _outerPath);
-                e.Graphics.DrawPath(csoutlinePen, _outerPath);
+                e.Graphics.FillPath(outerBrush, _outerPath);
+                e.Graphics.DrawPath(outlinePen, _outerPath);
                 // The focus outline and the always-on outline are exclusive; focus wins unless
                 // NoDrawSelection is set.
                 if (Focused && !_noDrawSelection)
@@ -409,7 +409,7 @@ public class XButton : Button
                 {
                     e.Graphics.DrawPath(_outlineAlways, _outerPath);
                 }
-                e.Graphics.FillPath(csinnerBrush, _innerPath);
+                e.Graphics.FillPath(innerBrush, _innerPath);
             }
             catch
             {
@@ -425,21 +425,20 @@ public class XButton : Button
         if (_useLed)
         {
             Bitmap img = _ledChecked ? SelvaRa.Properties.Resources.LightButton_ON : SelvaRa.Properties.Resources.LightButton_OFF;
-            // "height" holds the lamp's drawn width (75% of the button width, capped at the image
-            // width) and "width" holds its scaled height; the two names are swapped relative to
-            // their meaning. For a 100-pixel-wide button and a 64x16 image, the drawn size is
-            // 64x16.
-            int height = (int)(Width * 0.75f);
-            if (height > img.Width)
+            // The lamp is drawn 75% of the button width wide, capped at the image width, and its
+            // height keeps the image's proportions. For a 100-pixel-wide button and a 64x16 image,
+            // the drawn size is 64x16.
+            int lampWidth = (int)(Width * 0.75f);
+            if (lampWidth > img.Width)
             {
-                height = img.Width;
+                lampWidth = img.Width;
             }
             float ratio = (float)img.Height / img.Width;
-            int width = (int)(height * ratio);
-            int x = (Width - height) / 2;
+            int lampHeight = (int)(lampWidth * ratio);
+            int x = (Width - lampWidth) / 2;
             // The lamp sits at the bottom with a margin of Height/40, at least 1 pixel.
-            int y = Height - width - Math.Max(1, Height / 40);
-            Rectangle rect = new Rectangle(x, y, height, width);
+            int y = Height - lampHeight - Math.Max(1, Height / 40);
+            Rectangle rect = new Rectangle(x, y, lampWidth, lampHeight);
             e.Graphics.DrawImage(img, rect);
             img.Dispose();
         }

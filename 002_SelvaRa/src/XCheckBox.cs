@@ -167,7 +167,7 @@ public class XCheckBox : CheckBox
         if (imgY < 0) imgY = 0;
         e.Graphics.DrawImage(img, 0, imgY, imageSize, imageSize);
 
-        int textOffset = imageSize + 5;
+        int textOffset = imageSize + padding;
         int textAreaWidth = Math.Max(0, Width - textOffset);
         // The text rectangle runs padding pixels past the right edge, which lowers the chance of
         // clipping the ellipsis.

@@ -25,7 +25,7 @@ namespace SelvaRa
         bool loading = true;
         Form? f = null;
         private IContainer components;
-        public FormLangConfig( System.Windows.Forms.Form f, string v, Icon icon)
+        public FormLangConfig( System.Windows.Forms.Form f, string buildInLangText, Icon icon)
         {
             
            
@@ -34,7 +34,7 @@ namespace SelvaRa
             Icon = icon;
             // The built-in option keeps this caption whatever language is applied, so it is set
             // again after each text change.
-            radioButtonDefaultLanguage.Text = defBuildInLangText = v;
+            radioButtonDefaultLanguage.Text = defBuildInLangText = buildInLangText;
 
             // Runs before setLang, so it collects the designer texts rather than the translated
             // ones.
@@ -94,7 +94,7 @@ namespace SelvaRa
                     return LangChangeResult.changed;
                 }
             }
-            return (LangChangeResult.noChange);
+            return LangChangeResult.noChange;
         }
 
         string? dir = null;

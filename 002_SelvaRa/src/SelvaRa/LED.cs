@@ -231,15 +231,15 @@ namespace SelvaRa
         /// <summary>
         /// The first bitmap is shown for OFF and the second for every other state.
         /// </summary>
-        private void wypelnijLede(System.Drawing.Bitmap bitmap, System.Drawing.Bitmap bitmap_2)
+        private void wypelnijLede(System.Drawing.Bitmap bitmapOff, System.Drawing.Bitmap bitmapOn)
         {
             if (_stanLEDy == LEDState.OFF)
             {
-                Leda.BackgroundImage = bitmap;
+                Leda.BackgroundImage = bitmapOff;
             }
             else
             {
-                Leda.BackgroundImage = bitmap_2;
+                Leda.BackgroundImage = bitmapOn;
             }
         }
 

@@ -328,12 +328,12 @@ namespace SelvaRa {
                 setControl(cbd, dark);
                 return;
             }
-            CheckedListBox clb1 = c as CheckedListBox;
+            CheckedListBox clb = c as CheckedListBox;
 
-            if (clb1 != null) {
+            if (clb != null) {
                 if (!noTextBoxes) {
-                    clb1.BorderStyle = BorderStyle.FixedSingle;
-                    setControl(clb1, dark);
+                    clb.BorderStyle = BorderStyle.FixedSingle;
+                    setControl(clb, dark);
                 }
                 return;
             }
@@ -385,8 +385,8 @@ namespace SelvaRa {
         static private void setMyLogText(myLogText c, bool dark) {
             // The inner textLog and the outer control are set to the same colours so that no
             // mismatched border shows.
-            c.textLog.ForeColor = c.ForeColor = Color.Lime; ;
-            c.textLog.BackColor = c.BackColor = Color.FromArgb(0, 32, 0); ;
+            c.textLog.ForeColor = c.ForeColor = Color.Lime;
+            c.textLog.BackColor = c.BackColor = Color.FromArgb(0, 32, 0);
 
         }
         /// <summary>
@@ -463,8 +463,7 @@ namespace SelvaRa {
             switch (colorScheme) {
                 case ColorScheme.black:
                     x.gradientBottom = Color.FromArgb(8,8,8);
-                    x.gradientHighLight = Color.FromArgb(92,92,92)
-                        ;
+                    x.gradientHighLight = Color.FromArgb(92,92,92);
                     x.gradientTop = Color.FromArgb(32, 32, 32);
                     if (!x.IgnoreForeColorChange) x.ForeColor = Color.FromArgb(224, 224, 224);
                     x.alwaysOutlineColor = Color.FromArgb(202, 202, 255);
