@@ -263,7 +263,7 @@ namespace LanScanner
             this.Name = "FormAddCredentials";
             this.ShowInTaskbar = false;
             this.Text = "Add user credentials";
-            this.Load += new System.EventHandler(this.FormAddOnvifCredentials_Load);
+            this.Load += new System.EventHandler(this.FormAddCredentials_Load);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).EndInit();
             this.panelUserData.ResumeLayout(false);
             this.panelUserData.PerformLayout();

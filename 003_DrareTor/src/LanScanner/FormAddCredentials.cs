@@ -94,7 +94,7 @@ namespace LanScanner
             xButtonShowPass1.Image = DrareTor.Properties.Resources.eyeon;
         }
 
-        private void FormAddOnvifCredentials_Load(object sender, EventArgs e)
+        private void FormAddCredentials_Load(object sender, EventArgs e)
         {
             ActiveControl = xTextDisplayName;
             if (!canAdToExisting)
@@ -130,13 +130,13 @@ namespace LanScanner
         private void xButtonOK_Click(object sender, EventArgs e)
         {
             errorProvider1.Clear();
-            bool v = true;
+            bool valid = true;
             string u = xTextUser.Text.Trim();
             string p = xTextPass.Text;
             if (string.IsNullOrWhiteSpace(u))
             {
                 errorProvider1.SetError(xTextUser, LANG.Lang.getText(this, "EnterUsername", "Please enter a username"));
-                v = false;
+                valid = false;
             }
             if (!canAdToExisting || xRadioButtonNewUser.Checked)
             {
@@ -146,16 +146,16 @@ namespace LanScanner
                 if (string.IsNullOrWhiteSpace(dispName) || dispName == "@")
                 {
                     errorProvider1.SetError(xTextDisplayName, LANG.Lang.getText(this, "EnterDisplayName", "Enter display name."));
-                    v = false;
+                    valid = false;
                 }
                 // Editor mode skips MAC validation. It stores the values in the public fields for
                 // the caller and saves nothing here.
                 if (!editor && !FastLanScanner.MACisValid(normalized))
                 {
                     errorProvider1.SetError(xTextMac, LANG.Lang.getText(this, "InvalidMac", "Invalid or missing MAC address format."));
-                    v = false;
+                    valid = false;
                 }
-                if (!v)
+                if (!valid)
                 {
                     return;
                 }
@@ -243,9 +243,9 @@ namespace LanScanner
                 // below passes.
                 string[] macsArray = mac.Replace("\r", "").Split(new[] { '\n', ',' }, StringSplitOptions.RemoveEmptyEntries);
                 bool macsok = true;
-                foreach (string v1 in macsArray)
+                foreach (string macItem in macsArray)
                 {
-                    if (!FastLanScanner.MACisValid(cred.NormalizeMac(v1)))
+                    if (!FastLanScanner.MACisValid(cred.NormalizeMac(macItem)))
                     {
                         macsok = false;
                         break;
@@ -254,21 +254,21 @@ namespace LanScanner
                 if (!macsok)
                 {
                     errorProvider1.SetError(xTextMac, LANG.Lang.getText(this, "InvalidMacAddresses", "Invalid MAC address format"));
-                    v = false;
+                    valid = false;
                 }
                 // In add-to-existing mode the user and password boxes are read-only and filled
                 // from the selection, so they must match the chosen credential.
                 if (u != selectedItem.User)
                 {
                     errorProvider1.SetError(comboBoxDisplayName, LANG.Lang.getText(this, "UsernameMismatch", "Username does not match the credentials"));
-                    v = false;
+                    valid = false;
                 }
                 if (p != selectedItem.Pass)
                 {
                     errorProvider1.SetError(comboBoxDisplayName, LANG.Lang.getText(this, "PasswordMismatch", "Password does not match the credentials"));
-                    v = false;
+                    valid = false;
                 }
-                if (!v)
+                if (!valid)
                 {
                     return;
                 }
@@ -276,8 +276,8 @@ namespace LanScanner
                 // entry's MACs; then the MAC passed to the constructor, with null turned into an
                 // empty string, is attached. The existing name, user and password are kept.
                 selectedItem.Macs.Clear();
-                foreach (string v1 in macsArray)
-                    cred.UpdateByID(selectedItem.ID, selectedItem.DisplayedName, selectedItem.User, selectedItem.Pass, v1);
+                foreach (string macItem in macsArray)
+                    cred.UpdateByID(selectedItem.ID, selectedItem.DisplayedName, selectedItem.User, selectedItem.Pass, macItem);
                 cred.UpdateByID(selectedItem.ID, selectedItem.DisplayedName, selectedItem.User, selectedItem.Pass, this.mac ?? "");
                 DialogResult = DialogResult.OK;
             }

@@ -753,15 +753,13 @@ namespace LanScanner
 
 					if (!string.IsNullOrEmpty(rtspUrl))
 					{
-						string typeInfo = "";
-
 						channel.Streams.Add(new OnvifStream
 						{
 							ProfileToken = profile.ProfileToken,
 							Url = rtspUrl,
 							SnapshotUrl = snapshotUrl,
 							ProfileName = $"{profile.Name} ({profile.Width}x{profile.Height})",
-							Type = typeInfo
+							Type = ""
 						});
 					}
 				}

@@ -286,8 +286,7 @@ namespace DrareTor.Credentials
                 return false;
             }
 
-            byte[] newHash = HashPass(newPass);
-            hashedPass = newHash;
+            hashedPass = HashPass(newPass);
             havePassword = true;
 
             if (!SAVE())

@@ -201,7 +201,7 @@ namespace DrareTor.PASS
             Name = "FormNewPass";
             ShowInTaskbar = false;
             Text = "Login";
-            Load += FormLogin_Load;
+            Load += FormNewPass_Load;
             ((System.ComponentModel.ISupportInitialize)errorProvider1).EndInit();
             ResumeLayout(false);
             PerformLayout();

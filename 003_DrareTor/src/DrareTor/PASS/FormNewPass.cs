@@ -104,7 +104,7 @@ namespace DrareTor.PASS
             }
         }
 
-        private void FormLogin_Load(object sender, EventArgs e)
+        private void FormNewPass_Load(object sender, EventArgs e)
         {
             ActiveControl = xTextPassword;
         }

@@ -231,7 +231,7 @@ namespace DrareTor.PASS
             this.Name = "FormNewWWWPass";
             this.ShowInTaskbar = false;
             this.Text = "Default www credentials";
-            this.Load += new System.EventHandler(this.FormLogin_Load);
+            this.Load += new System.EventHandler(this.FormNewWWWPass_Load);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -139,7 +139,7 @@ namespace DrareTor.PASS
             }
         }
 
-        private void FormLogin_Load(object sender, EventArgs e)
+        private void FormNewWWWPass_Load(object sender, EventArgs e)
         {
             this.ActiveControl = xTextUserName;
         }

@@ -101,16 +101,16 @@ namespace LanScanner.Classes
 
             if (httpPorts.Count >= 1)
             {
-                int p0 = httpPorts[0];
+                int primaryPort = httpPorts[0];
 
-                string url0 = p0 == 80
+                string primaryUrl = primaryPort == 80
                     ? $"http://{d.Ip}"
-                    : $"http://{d.Ip}:{p0}";
+                    : $"http://{d.Ip}:{primaryPort}";
 
                 primary = $@"
 <div class='row sub'>
-    🌍 HTTP | {LANG.Lang.getText(sect, "Port", "Port")}: {p0} | 
-    <a href='{url0}' >{url0}</a>
+    🌍 HTTP | {LANG.Lang.getText(sect, "Port", "Port")}: {primaryPort} | 
+    <a href='{primaryUrl}' >{primaryUrl}</a>
 </div>";
 
                 // Remaining ports appear on one extra row as short links labelled only with the
@@ -205,14 +205,14 @@ namespace LanScanner.Classes
                 .ToList();
 
             // Sprawdzamy, czy coś zostało do wyświetlenia
-            string card2 = rows.Count > 0
+            string rowsHtml = rows.Count > 0
                 ? string.Join("\n", rows)
                 : "<div class='row sub empty'>" + LANG.Lang.getText(sect, "NoData", "(no data)") + "</div>";
 
             string card = $@"
 <div class='card'>
     <div class='title'>🔍 {LANG.Lang.getText(sect, "Capabilities", "Capabilities")} {auth}</div>
-    {card2}
+    {rowsHtml}
 </div>";
 
 

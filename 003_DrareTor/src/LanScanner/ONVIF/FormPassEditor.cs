@@ -264,8 +264,8 @@ namespace LanScanner.ONVIF
             this.Name = "FormPassEditor";
             this.ShowInTaskbar = false;
             this.Text = "Credentials editor";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormOnvifPassEditor_FormClosing);
-            this.Load += new System.EventHandler(this.FormOnvifPassEditor_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormPassEditor_FormClosing);
+            this.Load += new System.EventHandler(this.FormPassEditor_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -300,7 +300,7 @@ namespace LanScanner.ONVIF
             this.dataGridView1.Columns["mac"].HeaderText = LANG.Lang.getText(this, "MAC");
         }
 
-        private void FormOnvifPassEditor_Load(object sender, EventArgs e)
+        private void FormPassEditor_Load(object sender, EventArgs e)
         {
             SelvaRa.VisualStyles.SetDarkDataGridMode(dataGridView1);
 
@@ -346,7 +346,7 @@ namespace LanScanner.ONVIF
             }
         }
 
-        private void FormOnvifPassEditor_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormPassEditor_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (changed)
             {
