@@ -141,15 +141,15 @@ public static class Log
     {
         try
         {
-            var filty = Directory.GetFiles(INIT.exePathB + logSubFolder, "*.log");
+            var files = Directory.GetFiles(INIT.exePathB + logSubFolder, "*.log");
             // Keeps the newest lastDays files by count, not by age.
-            if (filty != null && filty.Length > lastDays)
+            if (files != null && files.Length > lastDays)
             {
                 // Names are dates, so sorting by name sorts oldest first, and only the leading
                 // surplus is deleted.
-                Array.Sort(filty);
-                for (int i = 0; i < filty.Length - lastDays; i++)
-                    File.Delete(filty[i]);
+                Array.Sort(files);
+                for (int i = 0; i < files.Length - lastDays; i++)
+                    File.Delete(files[i]);
             }
         } catch { }
     }
